@@ -1,0 +1,6 @@
+using strange.extensions.mediation.impl;
+
+public class AddCurrencyMediator : Mediator
+{
+    
+}

@@ -1,0 +1,119 @@
+using UnityEngine;
+using WelbeVel.Modules.Common.BaseAnimation;
+
+namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
+{
+    /// <summary>
+    /// Steps through a sprite array over the animation time, forward on Ping and backward on Pong.
+    /// </summary>
+    public class AnimateSpriteSheet : BaseImageAnimation
+    {
+        private PingPongState _pingPongState;
+        public enum PingPongState
+        {
+            Ping, Pong
+        }
+
+        #region Values
+        [UnityEngine.SerializeField, HeaderAttribute("Ping Pong")]
+        private bool _pingPong;
+
+        private SpriteSheet _spriteSheet;
+
+        [UnityEngine.SerializeField, HeaderAttribute("The Sprites")]
+        private Sprite[] _sheet;
+
+        private float _fracSheet;
+        private float _frac;
+        private float _counter;
+        private float _animationTime;
+        #endregion
+
+        #region Methods
+        protected override void Awake()
+        {
+            base.Awake();
+
+            _spriteSheet = new SpriteSheet();
+            // An empty _sheet divides by zero on the next line.
+            if (_spriteSheet != null) _spriteSheet.SetSheet(_sheet);
+
+            // Share of progress per sprite; with 4 sprites, 100 / 4 = 25, so _frac is 0.25.
+            _fracSheet = 100 / _sheet.Length;
+            _frac = _fracSheet / 100;
+
+        }
+
+        public override void StartAnimation(float animationTime, float customUpdateTime = 0)
+        {
+            base.StartAnimation(animationTime, customUpdateTime);
+
+            _animationTime = animationTime;
+        }
+        #endregion
+
+        #region Base Overrides
+        protected override void onCompleted()
+        {
+            base.onCompleted();
+
+			// After the first forward pass, switch to playing backward.
+			if (_pingPong && _pingPongState == PingPongState.Ping)
+				_pingPongState = PingPongState.Pong;
+
+            // Restart while looping or when in Pong; _counter is reset so frames step from the
+            // start again.
+            if (_loop || _pingPong && _pingPongState == PingPongState.Pong)
+            {
+                _counter = 0;
+                StartAnimation(_animationTime);
+            }
+        }
+
+        protected override void UpdateValues()
+        {
+            GetFrac();
+        }
+
+        protected override void onStarted()
+        {
+            base.onStarted();
+        }
+        #endregion
+
+        #region Calculations
+        private void GetFrac()
+        {
+            // One step per crossed threshold; with _frac 0.25, steps come at progress 0, 0.25, 0.5
+            // and 0.75.
+            if (Progress > (_counter * _frac))
+            {
+                _counter++;
+
+                // The first threshold only arms the counter, so the starting sprite stays shown
+                // for one share.
+                if (_counter > 1)
+                {
+                    if (_pingPongState == PingPongState.Ping)
+                        GetNextSprite();
+
+                    if (_pingPongState == PingPongState.Pong)
+                        GetPrevSprite();
+                }
+            }
+        }
+        #endregion
+
+        #region Executes
+        private void GetNextSprite()
+        {
+            ChangeSprite(_spriteSheet.GetNextSprite());
+        }
+
+        private void GetPrevSprite()
+        {
+            ChangeSprite(_spriteSheet.GetPrevSprite());
+        }
+        #endregion
+    }
+}

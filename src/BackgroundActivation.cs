@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class BackgroundActivation : MonoBehaviour
+{
+    public BaseBackground _background;
+    // Use this for initialization
+    void Start()
+    {
+        // Start runs after OnEnable, so the subscription is in place before this first hide.
+        gameObject.SetActive(false);
+    }
+
+    void OnEnable()
+    {
+        // Each enable adds another handler, but only OnDestroy removes one, so duplicates can
+        // build up.
+        _background.BackgroundSelected += SetState;
+    }
+
+    void OnDestroy()
+    {
+        _background.BackgroundSelected -= SetState;
+    }
+
+    public void SetState(bool state)
+    {
+        gameObject.SetActive(state);
+    }
+}

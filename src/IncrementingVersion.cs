@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class IncrementingVersion: MonoBehaviour
+{   
+    public void Awake()  { }
+}

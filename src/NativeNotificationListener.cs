@@ -1,0 +1,55 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+public class NativeNotificationListener : MonoBehaviour {
+
+
+	public bool debug = true;
+
+	private static bool _instanceFound = false;
+
+	
+	
+	void Awake() {
+		NativeNotificationAgent.RetainGameObject(ref _instanceFound, this.gameObject);
+	}
+
+
+	void OnEnable() {
+		NativeNotificationAgent.OnNotificationClicked += OnNotificationClicked;
+	}
+
+
+	void OnDisable() {
+		NativeNotificationAgent.OnNotificationClicked -= OnNotificationClicked;
+	}
+
+
+	/// <summary>
+	/// A missing "action" or "actioninfo" key throws KeyNotFoundException. Unknown actions are
+	/// ignored.
+	/// </summary>
+	void OnNotificationClicked(Dictionary<string,string> notification) {
+		if(notification["action"] == "opengame") {
+			// The ID is escaped so it cannot change the market URL's structure.
+			Application.OpenURL("market://details?id=" + Uri.EscapeDataString(notification["actioninfo"]));
+		} else if(notification["action"] == "openurl") {
+			string url = notification["actioninfo"];
+			if(IsWebLink(url)) {
+				Application.OpenURL(url);
+			}
+		}
+	}
+
+
+	/// <summary>
+	/// Accepts only absolute http or https URLs. Null, relative and other schemes return false.
+	/// </summary>
+	private static bool IsWebLink(string url) {
+		Uri uri;
+		return url != null
+			&& Uri.TryCreate(url, UriKind.Absolute, out uri)
+			&& (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class OneBuyItem : MonoBehaviour 
+{
+	[SerializeField] private Button _button;
+	[SerializeField] private GameObject _boughtIcon;
+
+	public void ItemPurchased()
+    {
+    }
+}

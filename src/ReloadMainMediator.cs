@@ -1,0 +1,5 @@
+using strange.extensions.mediation.impl;
+
+public class ReloadMainMediator : Mediator
+{
+}

@@ -1,0 +1,135 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Cycles through the background list, greying out and showing a lock over backgrounds that are not
+/// owned.
+/// </summary>
+public class SwitchBackgrounds : MonoBehaviour
+{
+    public Image _image;
+    public Color _disabledColour;
+    public GameObject _lock;
+
+    public BaseBackground[] _backgrounds;
+
+    private int m_currentSprite;
+    private BaseBackground m_currentBackground;
+
+    void OnEnable()
+    {
+        m_currentBackground = _backgrounds[m_currentSprite];
+
+        foreach (BaseBackground b in _backgrounds)
+        {
+            b.Item.ItemUnlocked += Unlock;
+        }
+    }
+
+    private void OnDisable()
+    {
+        foreach (BaseBackground b in _backgrounds)
+        {
+            b.Item.ItemUnlocked -= Unlock;
+        }
+    }
+
+    public void NextBackground()
+    {
+        Step(1);
+    }
+
+    public void PreviousBackground()
+    {
+        Step(-1);
+    }
+
+    /// <summary>
+    /// Wraps at both ends, so with three backgrounds stepping back from 0 lands on 2. Backgrounds
+    /// whose CanDisplay is false are skipped by stepping again in the same direction. If none can
+    /// display, the recursion never ends.
+    /// </summary>
+    private void Step(int i)
+    {
+        m_currentBackground.gameObject.SetActive(false);
+
+        if (m_currentBackground.BackgroundSelected != null)
+        {
+            m_currentBackground.BackgroundSelected(false);
+        }
+
+        // m_currentSprite still indexes the outgoing background here, so this deactivates the old
+        // one's action before the index moves.
+        if (_backgrounds[m_currentSprite].Action != null)
+        {
+            _backgrounds[m_currentSprite].Action.DeActivateFunction();
+        }
+
+        m_currentSprite += i;
+        if (m_currentSprite >= _backgrounds.Length)
+        {
+            m_currentSprite = 0;
+        }
+
+        if (m_currentSprite < 0)
+        {
+            m_currentSprite = _backgrounds.Length - 1;
+        }
+
+        m_currentBackground = _backgrounds[m_currentSprite];
+
+        if (!_backgrounds[m_currentSprite].CanDisplay())
+        {
+            Step(i);
+            return;
+        }
+
+        _image.sprite = m_currentBackground.BackgroundSprite;
+        m_currentBackground.gameObject.SetActive(true);
+
+        if (m_currentBackground.IsOwned)
+        {
+            SetActiveState(true);
+        }
+        else
+        {
+            SetActiveState(false);
+        }
+    }
+
+    /// <summary>
+    /// Both states raise BackgroundSelected(true), so listeners hear about a locked background as
+    /// well as an owned one.
+    /// </summary>
+    public void SetActiveState(bool state)
+    {
+        if(state)
+        {
+            _image.color = new Color(1, 1, 1);
+            _lock.SetActive(false);
+
+            if (m_currentBackground.Action != null)
+            {
+                m_currentBackground.Action.ActivateFunction();
+            }
+        }
+        else
+        {
+            _image.color = _disabledColour;
+            _lock.SetActive(true);
+        }
+
+        if (m_currentBackground.BackgroundSelected != null)
+        {
+            m_currentBackground.BackgroundSelected(true);
+        }
+    }
+
+    /// <summary>
+    /// Wired to every background's unlock event, but it always applies to the one currently shown.
+    /// </summary>
+    private void Unlock()
+    {
+        SetActiveState(true);
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+/// @DESCRIPTION: place in template gameobject. With Target being the clone.
+
+namespace WelbeVel.HorseBraiding.Drag
+{
+    /// <summary>
+    /// Clone drag that clones an target object.
+    /// </summary>
+    public class CloneDrag : BaseDragReaction
+    {
+        /// CONST
+
+        /// VAR
+        public GameObject _container;
+
+        /// METHODS	
+        void Start() {
+            // Without a container, the target is reparented under itself in DragReaction.
+            if(_container == null) {
+                _container = Target;
+            }
+        }
+
+        public override void DragReaction () {
+            // The clone takes the target's old parent and place, so the template stays where it
+            // was.
+            GameObject clone = Instantiate(Target) as GameObject;
+            clone.transform.SetParent(Target.transform.parent);
+            Target.transform.SetParent(_container.transform);
+
+            clone.transform.position = Target.transform.position;
+            clone.transform.rotation = Target.transform.rotation;
+            clone.transform.localScale = Target.transform.localScale;
+            // Keeps the world x and y as local values and sets z to 0.
+            Target.transform.localPosition = new Vector3(Target.transform.position.x, Target.transform.position.y, 0) ;
+        }
+
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+using WelbeVel.Modules.Core.Views;
+using WelbeVel.Modules.Core.Config;
+using WelbeVel.Modules.Database.Config;
+
+namespace WelbeVel.Modules.Database.Views
+{
+	/// <summary>
+	/// Turns the shop button click into ShowBoutiqueSignal; unsubscribes in Remove so a destroyed
+	/// view is not kept alive.
+	/// </summary>
+	public class ShowBoutiqueMediator : BaseMediator
+	{
+		[Inject]
+		public ShowBoutiqueView _view {get;set;}
+		[Inject]
+		public ShowBoutiqueSignal _showBoutiqueSignal {get; set;}
+
+		protected override void Register()
+		{
+			_view.OnClick += OnClick;
+			base.Register();
+		}
+
+		protected override void Remove()
+		{
+			_view.OnClick -= OnClick;
+			base.Remove();
+		}		
+
+		private void OnClick()
+		{
+			_showBoutiqueSignal.Dispatch();	
+		}
+	}
+}

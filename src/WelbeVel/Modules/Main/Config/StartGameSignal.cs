@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+
+namespace WelbeVel.Modules.Main.Config
+{
+    public class StartGameSignal : Signal
+    {
+    }
+}

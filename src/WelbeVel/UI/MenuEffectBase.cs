@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.Events;
+using DG.Tweening;
+
+namespace WelbeVel.UI
+{
+	public class MenuEffectBase : MonoBehaviour
+	{
+		[MenuName]
+		public string Menu;
+		protected MenuInfo menuInfo;
+		protected Transform myTransform;
+        
+		/// <summary>
+		/// Needs a MenuManager in the scene and a Menu id that matches one of its entries before
+		/// this Awake runs.
+		/// </summary>
+		protected virtual void Awake()
+		{
+			menuInfo = MenuManager.Instance.GetMenuInfo(Menu);
+			myTransform = transform;
+			menuInfo.MenuOpen.AddListener(MenuOpen);
+			menuInfo.MenuClosed.AddListener(MenuClosed);
+			menuInfo.MenuDisable.AddListener(MenuDisable);
+		}
+
+		protected virtual void OnEnable()
+		{
+			if (menuInfo == null)
+			{
+				return;
+			}
+		}
+
+		protected virtual void OnDisable()
+		{
+			if (menuInfo == null)
+			{
+				return;
+			}
+		}
+
+		protected virtual void MenuOpen()
+		{
+			// SetUpdate(true) runs the tween on unscaled time, so it still plays while the menu's
+			// TimeScale is zero.
+			myTransform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetUpdate(true);
+		}
+
+		protected virtual void MenuClosed()
+		{
+			myTransform.DOScale(new Vector3(0f, 0f, 0f), 1f).SetUpdate(true);
+		}
+
+		protected virtual void MenuDisable()
+		{
+			
+		}
+	}
+}

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Utilities;
-using WelbeVel.Modules.UserData;
-using WelbeVel.Modules.Common.Runtime;
-using WelbeVel.Modules.UserData.Models;
 
 public static class HorseConfig {
     /// CONST

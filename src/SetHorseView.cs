@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using WelbeVel.HorseBraiding.SaveLoad;
-using WelbeVel.HorseBraiding.HorseSetup;
 
 /// <summary>
 /// View that reads the current horse from persistence.

@@ -1,4 +1,3 @@
-using WelbeVel.HorseBraiding.Signals;
 using WelbeVel.Data.Entities;
 using WelbeVel.HorseBraiding.SaveLoad;
 using WelbeVel.Modules.Core.Views;

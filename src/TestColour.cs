@@ -1,4 +1,3 @@
-using Horses;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using WelbeVel.Modules.Core.Views;
-using WelbeVel.Modules.Core.Config;
 using WelbeVel.Modules.Database.Config;
 
 namespace WelbeVel.Modules.Database.Views

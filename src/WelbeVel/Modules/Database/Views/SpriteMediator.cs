@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using WelbeVel.Modules.Core.Views;
-using WelbeVel.Modules.Core.Config;
 using WelbeVel.Data.Entities;
 using WelbeVel.Data.Images;
 

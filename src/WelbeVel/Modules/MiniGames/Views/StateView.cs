@@ -1,7 +1,6 @@
 using UnityEngine;
 using WelbeVel.Modules.MiniGames.Config;
 using WelbeVel.Modules.Common.Config;
-using Utilities;
 using WelbeVel.Modules.Common.Views;
 using WelbeVel.Modules.MiniGames.Models;
 

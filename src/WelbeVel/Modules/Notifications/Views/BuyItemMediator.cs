@@ -1,6 +1,5 @@
 using UnityEngine;
 using WelbeVel.Modules.Notifications.Config;
-using WelbeVel.Modules.Styles.Config;
 
 namespace WelbeVel.Modules.Notifications.Views {
 	/// <summary>

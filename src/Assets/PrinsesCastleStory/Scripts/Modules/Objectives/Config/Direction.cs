@@ -1,0 +1,9 @@
+namespace WelbeVel.Modules.Objectives.Config
+{
+    public enum Direction
+    {
+        Horizontal,
+        Vertical,
+        Multidirectional
+    }
+}

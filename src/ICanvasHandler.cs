@@ -1,0 +1,7 @@
+/// <summary>
+/// Shows or hides a canvas.
+/// </summary>
+public interface ICanvasHandler {
+    void Enable();
+    void Disable();
+}

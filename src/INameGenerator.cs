@@ -1,0 +1,5 @@
+/// <summary>
+/// Gives horse names.
+/// </summary>
+public interface INameGenerator {
+}

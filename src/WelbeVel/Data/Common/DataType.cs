@@ -1,0 +1,7 @@
+namespace WelbeVel.Data.Common
+{
+	public enum DataType
+	{
+		Xml
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace WelbeVel.Data.UnityCommon
+{
+	/// <summary>
+	/// A component with no behaviour, used only to run coroutines on.
+	/// </summary>
+	public class EmptyMonoBehaviour : MonoBehaviour
+	{
+	}
+}

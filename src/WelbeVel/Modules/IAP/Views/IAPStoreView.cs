@@ -1,0 +1,8 @@
+using WelbeVel.Modules.Core.Views;
+
+namespace WelbeVel.Modules.IAP.Views
+{
+	public class IAPStoreView : BaseView
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using strange.extensions.mediation.impl;
+
+namespace WelbeVel.Modules.MiniGames.Views
+{
+	public class BaseMiniGameView : View
+	{
+	}
+}

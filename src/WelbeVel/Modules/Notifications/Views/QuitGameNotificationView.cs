@@ -1,0 +1,8 @@
+using strange.extensions.mediation.impl;
+
+namespace WelbeVel.Modules.Notifications.Views
+{
+	public class QuitGameNotificationView : View
+	{
+	}
+}

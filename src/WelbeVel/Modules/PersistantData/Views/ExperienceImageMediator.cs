@@ -1,0 +1,8 @@
+using strange.extensions.mediation.impl;
+
+namespace WelbeVel.Modules.PersistantData.Views
+{
+	public class ExperienceImageMediator : Mediator
+	{
+	}
+}

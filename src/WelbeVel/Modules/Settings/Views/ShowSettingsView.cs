@@ -1,0 +1,8 @@
+using strange.extensions.mediation.impl;
+
+namespace WelbeVel.Modules.Settings.Views
+{
+	public class ShowSettingsView : View
+	{
+	}
+}

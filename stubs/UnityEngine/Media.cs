@@ -1,0 +1,213 @@
+// Stand-in for the Unity engine's media and built-in components (audio, animation, particles, canvas group, camera, 2D collider) as plain state; nothing renders or sounds.
+using UnityEngine.Audio;
+
+namespace UnityEngine
+{
+    public enum AudioType
+    {
+        UNKNOWN = 0,
+        ACC = 1,
+        AIFF = 2,
+        IT = 10,
+        MOD = 12,
+        MPEG = 13,
+        OGGVORBIS = 14,
+        S3M = 17,
+        WAV = 20,
+        XM = 21,
+        XMA = 22,
+        VAG = 23,
+        AUDIOQUEUE = 24
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public float pitch { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool playOnAwake { get; set; } = true;
+        public bool bypassEffects { get; set; }
+        public bool bypassReverbZones { get; set; }
+        public bool bypassListenerEffects { get; set; }
+        public float spatialBlend { get; set; }
+        public AudioMixerGroup outputAudioMixerGroup { get; set; }
+        public bool isPlaying { get; private set; }
+        // The last clip given to PlayOneShot, for the host to look at.
+        public AudioClip lastOneShot { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = clip != null;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
+
+        public void Pause()
+        {
+            isPlaying = false;
+        }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+            PlayOneShot(clip, 1f);
+        }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+            lastOneShot = clip;
+        }
+    }
+
+    public sealed class AudioListener : Behaviour
+    {
+        public static float volume { get; set; } = 1f;
+        public static bool pause { get; set; }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal float m_NormalizedTime;
+
+        public float normalizedTime
+        {
+            get { return m_NormalizedTime; }
+        }
+
+        public float length
+        {
+            get { return 1f; }
+        }
+    }
+
+    // One state one second long; its normalized time runs by speed * Time.deltaTime each frame while enabled and active.
+    public sealed class Animator : Behaviour
+    {
+        internal float m_NormalizedTime;
+
+        public float speed { get; set; } = 1f;
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            AnimatorStateInfo info = new AnimatorStateInfo();
+            info.m_NormalizedTime = m_NormalizedTime;
+            return info;
+        }
+
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0f)
+        {
+            m_NormalizedTime = normalizedTime;
+        }
+    }
+
+    // The legacy Animation component.
+    public sealed class Animation : Behaviour
+    {
+        public bool playAutomatically { get; set; } = true;
+        public bool isPlaying { get; private set; }
+
+        public bool Play()
+        {
+            isPlaying = true;
+            return true;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
+
+        public void Rewind()
+        {
+        }
+    }
+
+    public sealed class ParticleSystem : Component
+    {
+        public bool enableEmission { get; set; } = true;
+        public float time { get; set; }
+        public float startDelay { get; set; }
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            Play(true);
+        }
+
+        public void Play(bool withChildren)
+        {
+            foreach (ParticleSystem system in Systems(withChildren))
+            {
+                system.isPlaying = true;
+            }
+        }
+
+        public void Stop()
+        {
+            Stop(true);
+        }
+
+        public void Stop(bool withChildren)
+        {
+            foreach (ParticleSystem system in Systems(withChildren))
+            {
+                system.isPlaying = false;
+            }
+        }
+
+        ParticleSystem[] Systems(bool withChildren)
+        {
+            return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this };
+        }
+    }
+
+    public sealed class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+        public bool ignoreParentGroups { get; set; }
+    }
+
+    // Screen and world coordinates are the same here.
+    public sealed class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+
+        // The first enabled camera tagged "MainCamera" on an active object.
+        public static Camera main
+        {
+            get
+            {
+                foreach (Object o in Engine.AllObjects(typeof(Camera)))
+                {
+                    Camera camera = (Camera)o;
+                    if (camera.enabled && camera.CompareTag("MainCamera"))
+                    {
+                        return camera;
+                    }
+                }
+                return null;
+            }
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return position;
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            return position;
+        }
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+    }
+}

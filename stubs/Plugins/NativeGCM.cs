@@ -81,6 +81,11 @@ public class NativeGCM
 
     string[] _senderIds;
 
+    static NativeGCM()
+    {
+        Engine.Resetting += () => _instance = null;
+    }
+
     public static NativeGCM Instance()
     {
         if (_instance == null)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity Ads 2.x API (UnityEngine.Advertisements): an ad service where no ad is ready unless the host says so.
+// Stand-in for the engine's ad service API, 2.x shape (UnityEngine.Advertisements): no ad is ready unless the host says so.
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine's UnityEngine.UI.Graphic: the base of Image and Text, holding a colour.
 namespace UnityEngine.UI
 {
-    // Unity allows one Graphic per GameObject.
+    // As in Unity: one Graphic per object (a second AddComponent gives null), on a RectTransform.
     [DisallowMultipleComponent]
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : MonoBehaviour
     {
         [SerializeField] Color m_Color = Color.white;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's UnityEngine.UI.ScrollRect: scroll position and velocity as plain state; nothing moves.
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class ScrollRect : MonoBehaviour
     {
         [SerializeField] float m_HorizontalNormalizedPosition;

@@ -14,10 +14,7 @@ namespace UnityEngine
             return instance;
         }
 
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)CreateInstance(typeof(T));
-        }
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
     }
 
     // A blank sprite: it has a name and nothing to draw.
@@ -33,15 +30,9 @@ namespace UnityEngine
     public static class Resources
     {
         // What the host registered under that path (Engine.RegisterResource), else null.
-        public static Object Load(string path)
-        {
-            return Engine.LoadResource(path);
-        }
+        public static Object Load(string path) { return Engine.LoadResource(path); }
 
-        public static T Load<T>(string path) where T : Object
-        {
-            return Engine.LoadResource(path) as T;
-        }
+        public static T Load<T>(string path) where T : Object { return Engine.LoadResource(path) as T; }
 
         public static Object Load(string path, Type systemTypeInstance)
         {

@@ -25,10 +25,7 @@ namespace UnityEngine
     {
         public readonly string header;
 
-        public HeaderAttribute(string header)
-        {
-            this.header = header;
-        }
+        public HeaderAttribute(string header) { this.header = header; }
     }
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
@@ -36,15 +33,9 @@ namespace UnityEngine
     {
         public readonly float height;
 
-        public SpaceAttribute()
-        {
-            height = 8f;
-        }
+        public SpaceAttribute() { height = 8f; }
 
-        public SpaceAttribute(float height)
-        {
-            this.height = height;
-        }
+        public SpaceAttribute(float height) { this.height = height; }
     }
 
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
@@ -65,10 +56,7 @@ namespace UnityEngine
     {
         public readonly string menuItem;
 
-        public ContextMenu(string itemName)
-        {
-            menuItem = itemName;
-        }
+        public ContextMenu(string itemName) { menuItem = itemName; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -97,10 +85,7 @@ namespace UnityEngine
         public Type m_Type1;
         public Type m_Type2;
 
-        public RequireComponent(Type requiredComponent)
-        {
-            m_Type0 = requiredComponent;
-        }
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 
         public RequireComponent(Type requiredComponent, Type requiredComponent2)
         {

@@ -52,10 +52,6 @@ namespace UnityEngine
                     to.m_LocalPosition = from.m_LocalPosition;
                     to.m_LocalRotation = from.m_LocalRotation;
                     to.m_LocalScale = from.m_LocalScale;
-                    if (from is RectTransform rectFrom)
-                    {
-                        CopyFields(rectFrom, to, map, 0);
-                    }
                 }
                 else if (pair.Key is Component)
                 {

@@ -7,15 +7,9 @@ namespace UnityEngine
     {
         internal GameObject m_GameObject;
 
-        public GameObject gameObject
-        {
-            get { return m_GameObject; }
-        }
+        public GameObject gameObject { get { return m_GameObject; } }
 
-        public Transform transform
-        {
-            get { return m_GameObject.m_Transform; }
-        }
+        public Transform transform { get { return m_GameObject.m_Transform; } }
 
         public string tag
         {
@@ -23,45 +17,21 @@ namespace UnityEngine
             set { m_GameObject.tag = value; }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return m_GameObject.tag == tag;
-        }
+        public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
 
-        public T GetComponent<T>()
-        {
-            return m_GameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 
-        public Component GetComponent(System.Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
+        public Component GetComponent(System.Type type) { return m_GameObject.GetComponent(type); }
 
-        public T[] GetComponents<T>()
-        {
-            return m_GameObject.GetComponents<T>();
-        }
+        public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
 
-        public Component[] GetComponents(System.Type type)
-        {
-            return m_GameObject.GetComponents(type);
-        }
+        public Component[] GetComponents(System.Type type) { return m_GameObject.GetComponents(type); }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return m_GameObject.GetComponentInChildren<T>(includeInactive);
-        }
+        public T GetComponentInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            return m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 
-        public T GetComponentInParent<T>()
-        {
-            return m_GameObject.GetComponentInParent<T>();
-        }
+        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
     }
 
     public class Behaviour : Component
@@ -86,10 +56,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
-        {
-            get { return m_Enabled && m_GameObject.activeInHierarchy; }
-        }
+        public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject.activeInHierarchy; } }
     }
 
     // Messages (Awake, Start, Update, ...) are found by name; see Engine.
@@ -101,55 +68,23 @@ namespace UnityEngine
         internal bool m_OnEnabled;
 
         // Runs the routine up to its first yield at once; null (with an error) when the object is inactive.
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return Engine.StartCoroutine(this, routine);
-        }
+        public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 
         // Stops the coroutine running this very enumerator; a new enumerator stops nothing.
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.StopCoroutines(this, routine);
-        }
+        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine); }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.Stop(routine);
-        }
+        public void StopCoroutine(Coroutine routine) { Engine.Stop(routine); }
 
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this, null);
-        }
+        public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 
-        public void Invoke(string methodName, float time)
-        {
-            Engine.AddInvoke(this, methodName, time, -1f);
-        }
+        public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
 
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.AddInvoke(this, methodName, time, repeatRate);
-        }
+        public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 
-        public void CancelInvoke()
-        {
-            Engine.CancelInvoke(this, null);
-        }
+        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
 
-        public void CancelInvoke(string methodName)
-        {
-            Engine.CancelInvoke(this, methodName);
-        }
+        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.IsInvoking(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
+        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
     }
 }

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Reflection;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -18,10 +17,7 @@ namespace UnityEngine
     {
         internal readonly float m_Seconds;
 
-        public WaitForSeconds(float seconds)
-        {
-            m_Seconds = seconds;
-        }
+        public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
     public sealed class WaitForFixedUpdate : YieldInstruction
@@ -33,15 +29,9 @@ namespace UnityEngine
     {
         public abstract bool keepWaiting { get; }
 
-        public object Current
-        {
-            get { return null; }
-        }
+        public object Current { get { return null; } }
 
-        public bool MoveNext()
-        {
-            return keepWaiting;
-        }
+        public bool MoveNext() { return keepWaiting; }
 
         public virtual void Reset()
         {
@@ -72,7 +62,6 @@ namespace UnityEngine
         volatile bool m_Done;
         string m_Text = "";
         string m_Error;
-        byte[] m_Bytes = new byte[0];
 
         public WWW(string url)
         {
@@ -86,8 +75,7 @@ namespace UnityEngine
             {
                 using (HttpResponseMessage response = s_Client.GetAsync(url).GetAwaiter().GetResult())
                 {
-                    m_Bytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
-                    m_Text = Encoding.UTF8.GetString(m_Bytes);
+                    m_Text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                     if (!response.IsSuccessStatusCode)
                     {
                         m_Error = (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -103,35 +91,13 @@ namespace UnityEngine
 
         public string url { get; }
 
-        public bool isDone
-        {
-            get { return m_Done; }
-        }
+        public bool isDone { get { return m_Done; } }
 
-        public float progress
-        {
-            get { return m_Done ? 1f : 0f; }
-        }
+        public string text { get { return m_Done ? m_Text : ""; } }
 
-        public string text
-        {
-            get { return m_Done ? m_Text : ""; }
-        }
+        public string error { get { return m_Done ? m_Error : null; } }
 
-        public byte[] bytes
-        {
-            get { return m_Done ? m_Bytes : new byte[0]; }
-        }
-
-        public string error
-        {
-            get { return m_Done ? m_Error : null; }
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !m_Done; }
-        }
+        public override bool keepWaiting { get { return !m_Done; } }
 
         public void Dispose()
         {

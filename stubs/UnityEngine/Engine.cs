@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's player loop and the host's side of it: frames, messages, lifecycle, destroy, scenes, resources.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -143,15 +144,11 @@ namespace UnityEngine
             Input.ResetAll();
             GUILayout.s_Pressed.Clear();
             AudioListener.volume = 1f;
-            AudioListener.pause = false;
             Time.ResetAll();
         }
 
         /// <summary>A prefab asset: a root outside the scene whose components get no messages until instantiated.</summary>
-        public static GameObject Prefab(string name)
-        {
-            return new GameObject(name, false, true);
-        }
+        public static GameObject Prefab(string name) { return new GameObject(name, false, true); }
 
         /// <summary>Sets a field (any access level, along the base types) the way a scene file does.</summary>
         public static void Set(object target, string fieldName, object value)
@@ -170,10 +167,7 @@ namespace UnityEngine
         }
 
         /// <summary>What Resources.Load(path) returns.</summary>
-        public static void RegisterResource(string path, Object asset)
-        {
-            s_Resources[path] = asset;
-        }
+        public static void RegisterResource(string path, Object asset) { s_Resources[path] = asset; }
 
         internal static Object LoadResource(string path)
         {
@@ -288,7 +282,12 @@ namespace UnityEngine
         {
             try
             {
-                method.Invoke(target, args);
+                // A message declared as IEnumerator (e.g. Start) runs as a coroutine, as in Unity.
+                IEnumerator routine = method.Invoke(target, args) as IEnumerator;
+                if (routine != null && target is MonoBehaviour)
+                {
+                    StartCoroutine((MonoBehaviour)target, routine);
+                }
             }
             catch (TargetInvocationException e)
             {

@@ -44,26 +44,14 @@ namespace UnityEngine
             Engine.s_GameObjects.Add(this);
         }
 
-        public Transform transform
-        {
-            get { return m_Transform; }
-        }
+        public Transform transform { get { return m_Transform; } }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
+        public GameObject gameObject { get { return this; } }
 
-        public bool activeSelf
-        {
-            get { return m_ActiveSelf; }
-        }
+        public bool activeSelf { get { return m_ActiveSelf; } }
 
         // Active itself and through all its parents, and in the scene (not a prefab asset).
-        public bool activeInHierarchy
-        {
-            get { return !m_Destroyed && ActiveChain() && !m_Transform.root.m_GameObject.m_Asset; }
-        }
+        public bool activeInHierarchy { get { return !m_Destroyed && ActiveChain() && !m_Transform.root.m_GameObject.m_Asset; } }
 
         // activeSelf along the parent chain, ignoring whether the root is an asset.
         internal bool ActiveChain()
@@ -88,15 +76,9 @@ namespace UnityEngine
             Engine.RefreshTree(this);
         }
 
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
+        public bool CompareTag(string tag) { return this.tag == tag; }
 
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)AddComponent(typeof(T));
-        }
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         // Honours RequireComponent and DisallowMultipleComponent; Awake and OnEnable run at once when active.
         public Component AddComponent(Type componentType)
@@ -129,6 +111,18 @@ namespace UnityEngine
             }
             Component component = (Component)Activator.CreateInstance(componentType, true);
             component.m_GameObject = this;
+            // Unity's serializer never leaves a serialized UnityEvent field null.
+            for (Type t = componentType; t != null; t = t.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo field in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract && field.GetValue(component) == null
+                        && (field.IsPublic || field.IsDefined(typeof(SerializeField), false)))
+                    {
+                        field.SetValue(component, Activator.CreateInstance(field.FieldType));
+                    }
+                }
+            }
             m_Components.Add(component);
             MonoBehaviour behaviour = component as MonoBehaviour;
             if ((object)behaviour != null)

@@ -24,9 +24,7 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool bypassEffects { get; set; }
         public bool bypassReverbZones { get; set; }
@@ -37,51 +35,25 @@ namespace UnityEngine
         // The last clip given to PlayOneShot, for the host to look at.
         public AudioClip lastOneShot { get; private set; }
 
-        public void Play()
-        {
-            isPlaying = clip != null;
-        }
+        public void Play() { isPlaying = clip != null; }
 
-        public void Stop()
-        {
-            isPlaying = false;
-        }
+        public void Stop() { isPlaying = false; }
 
-        public void Pause()
-        {
-            isPlaying = false;
-        }
+        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 
-        public void PlayOneShot(AudioClip clip)
-        {
-            PlayOneShot(clip, 1f);
-        }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
-        {
-            lastOneShot = clip;
-        }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
     }
 
     public sealed class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public struct AnimatorStateInfo
     {
         internal float m_NormalizedTime;
 
-        public float normalizedTime
-        {
-            get { return m_NormalizedTime; }
-        }
-
-        public float length
-        {
-            get { return 1f; }
-        }
+        public float normalizedTime { get { return m_NormalizedTime; } }
     }
 
     // One state one second long; its normalized time runs by speed * Time.deltaTime each frame while enabled and active.
@@ -97,11 +69,6 @@ namespace UnityEngine
             info.m_NormalizedTime = m_NormalizedTime;
             return info;
         }
-
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0f)
-        {
-            m_NormalizedTime = normalizedTime;
-        }
     }
 
     // The legacy Animation component.
@@ -116,10 +83,7 @@ namespace UnityEngine
             return true;
         }
 
-        public void Stop()
-        {
-            isPlaying = false;
-        }
+        public void Stop() { isPlaying = false; }
 
         public void Rewind()
         {
@@ -133,10 +97,7 @@ namespace UnityEngine
         public float startDelay { get; set; }
         public bool isPlaying { get; private set; }
 
-        public void Play()
-        {
-            Play(true);
-        }
+        public void Play() { Play(true); }
 
         public void Play(bool withChildren)
         {
@@ -146,10 +107,7 @@ namespace UnityEngine
             }
         }
 
-        public void Stop()
-        {
-            Stop(true);
-        }
+        public void Stop() { Stop(true); }
 
         public void Stop(bool withChildren)
         {
@@ -159,10 +117,7 @@ namespace UnityEngine
             }
         }
 
-        ParticleSystem[] Systems(bool withChildren)
-        {
-            return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this };
-        }
+        ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
     }
 
     public sealed class CanvasGroup : Behaviour
@@ -170,14 +125,11 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     // Screen and world coordinates are the same here.
     public sealed class Camera : Behaviour
     {
-        public float orthographicSize { get; set; } = 5f;
-
         // The first enabled camera tagged "MainCamera" on an active object.
         public static Camera main
         {
@@ -195,19 +147,10 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return position;
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            return position;
-        }
+        public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
     }
 
     public class Collider2D : Behaviour
     {
-        public bool isTrigger { get; set; }
     }
 }

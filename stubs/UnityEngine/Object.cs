@@ -34,15 +34,9 @@ namespace UnityEngine
             }
         }
 
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
-        }
+        public int GetInstanceID() { return m_InstanceId; }
 
-        public override int GetHashCode()
-        {
-            return m_InstanceId;
-        }
+        public override int GetHashCode() { return m_InstanceId; }
 
         public override bool Equals(object other)
         {
@@ -53,15 +47,9 @@ namespace UnityEngine
             return this == (Object)other;
         }
 
-        public override string ToString()
-        {
-            return m_Destroyed ? "null" : name + " (" + GetType().FullName + ")";
-        }
+        public override string ToString() { return m_Destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
 
-        static bool IsNull(Object o)
-        {
-            return (object)o == null || o.m_Destroyed;
-        }
+        static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed; }
 
         // A destroyed object equals null, as in Unity.
         public static bool operator ==(Object x, Object y)
@@ -75,46 +63,22 @@ namespace UnityEngine
             return ReferenceEquals(x, y);
         }
 
-        public static bool operator !=(Object x, Object y)
-        {
-            return !(x == y);
-        }
+        public static bool operator !=(Object x, Object y) { return !(x == y); }
 
-        public static implicit operator bool(Object exists)
-        {
-            return !IsNull(exists);
-        }
+        public static implicit operator bool(Object exists) { return !IsNull(exists); }
 
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Clone(original, null);
-        }
+        public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Clone(original, parent);
-        }
+        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent); }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.Clone(original, null);
-        }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Cloner.Clone(original, parent);
-        }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent); }
 
         // Inside Engine.Step the object goes at the end of the frame, else at once.
-        public static void Destroy(Object obj)
-        {
-            Engine.Destroy(obj, 0f);
-        }
+        public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 
-        public static void Destroy(Object obj, float t)
-        {
-            Engine.Destroy(obj, t);
-        }
+        public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 
         public static void DestroyImmediate(Object obj)
         {
@@ -125,16 +89,7 @@ namespace UnityEngine
         }
 
         [Obsolete("use Object.Destroy instead.")]
-        public static void DestroyObject(Object obj)
-        {
-            Engine.Destroy(obj, 0f);
-        }
-
-        [Obsolete("use Object.Destroy instead.")]
-        public static void DestroyObject(Object obj, float t)
-        {
-            Engine.Destroy(obj, t);
-        }
+        public static void DestroyObject(Object obj) { Engine.Destroy(obj, 0f); }
 
         // There are no scene unloads here; the object is only recorded.
         public static void DontDestroyOnLoad(Object target)
@@ -145,10 +100,7 @@ namespace UnityEngine
             }
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
+        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
@@ -169,9 +121,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return new List<Object>(Engine.AllObjects(type)).ToArray();
-        }
+        public static Object[] FindObjectsOfType(Type type) { return new List<Object>(Engine.AllObjects(type)).ToArray(); }
     }
 }

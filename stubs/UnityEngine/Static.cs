@@ -16,9 +16,6 @@ namespace UnityEngine
 
         public static float time { get { return (float)s_Time; } }
         public static float unscaledTime { get { return (float)s_UnscaledTime; } }
-        public static float fixedTime { get { return (float)s_FixedTime; } }
-        public static float realtimeSinceStartup { get { return (float)s_UnscaledTime; } }
-        public static float timeSinceLevelLoad { get { return (float)s_Time; } }
         public static int frameCount { get { return s_FrameCount; } }
         // The fixed step inside FixedUpdate.
         public static float deltaTime { get; internal set; }
@@ -44,24 +41,12 @@ namespace UnityEngine
     // Writes to Console.Out, prefixed "[Log] ", "[Warning] ", "[Error] ", "[Exception] ".
     public static class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
-
-        static void Write(string kind, object message)
-        {
-            Console.Out.WriteLine("[" + kind + "] " + (message == null ? "Null" : message.ToString()));
-        }
+        static void Write(string kind, object message) { Console.Out.WriteLine("[" + kind + "] " + (message == null ? "Null" : message.ToString())); }
 
         public static void Log(object message) { Write("Log", message); }
-        public static void Log(object message, Object context) { Write("Log", message); }
         public static void LogWarning(object message) { Write("Warning", message); }
-        public static void LogWarning(object message, Object context) { Write("Warning", message); }
         public static void LogError(object message) { Write("Error", message); }
-        public static void LogError(object message, Object context) { Write("Error", message); }
         public static void LogException(Exception exception) { Write("Exception", exception); }
-        public static void LogException(Exception exception, Object context) { Write("Exception", exception); }
-        public static void LogFormat(string format, params object[] args) { Write("Log", string.Format(format, args)); }
-        public static void LogWarningFormat(string format, params object[] args) { Write("Warning", string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("Error", string.Format(format, args)); }
     }
 
     public enum RuntimePlatform
@@ -101,14 +86,7 @@ namespace UnityEngine
             }
         }
 
-        public static string streamingAssetsPath
-        {
-            get { return dataPath + "/StreamingAssets"; }
-        }
-
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
 
         // Recorded in Engine.OpenedUrls and logged.
         public static void OpenURL(string url)
@@ -118,10 +96,7 @@ namespace UnityEngine
         }
 
         // Recorded in Engine.LoadedScenes; Engine.SceneRequested is raised at the start of the next Step.
-        public static void LoadLevelAdditive(string name)
-        {
-            Engine.RequestScene(name);
-        }
+        public static void LoadLevelAdditive(string name) { Engine.RequestScene(name); }
     }
 
     public static class SystemInfo
@@ -169,8 +144,6 @@ namespace UnityEngine
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -206,40 +179,17 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; set; }
 
-        public static int touchCount
-        {
-            get { return s_Touches.Length; }
-        }
+        public static int touchCount { get { return s_Touches.Length; } }
 
-        public static Touch[] touches
-        {
-            get { return (Touch[])s_Touches.Clone(); }
-        }
+        public static Touch GetTouch(int index) { return s_Touches[index]; }
 
-        public static Touch GetTouch(int index)
-        {
-            return s_Touches[index];
-        }
+        public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
 
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return s_Down.Contains(key);
-        }
+        public static void SetTouches(params Touch[] touches) { s_Touches = touches; }
 
-        public static void SetTouches(params Touch[] touches)
-        {
-            s_Touches = touches;
-        }
+        public static void SetTouch(Touch touch) { s_Touches = new[] { touch }; }
 
-        public static void SetTouch(Touch touch)
-        {
-            s_Touches = new[] { touch };
-        }
-
-        public static void ClearTouches()
-        {
-            s_Touches = new Touch[0];
-        }
+        public static void ClearTouches() { s_Touches = new Touch[0]; }
 
         public static void SetKeyDown(KeyCode key)
         {
@@ -249,10 +199,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void EndFrame()
-        {
-            s_Down.Clear();
-        }
+        internal static void EndFrame() { s_Down.Clear(); }
 
         internal static void ResetAll()
         {
@@ -271,15 +218,9 @@ namespace UnityEngine
     {
         internal static readonly List<string> s_Pressed = new List<string>();
 
-        public static void Press(string label)
-        {
-            s_Pressed.Add(label);
-        }
+        public static void Press(string label) { s_Pressed.Add(label); }
 
-        public static bool Button(string text, params GUILayoutOption[] options)
-        {
-            return s_Pressed.Remove(text);
-        }
+        public static bool Button(string text, params GUILayoutOption[] options) { return s_Pressed.Remove(text); }
 
         public static void Label(string text, params GUILayoutOption[] options)
         {

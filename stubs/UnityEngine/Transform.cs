@@ -35,25 +35,13 @@ namespace UnityEngine
             }
         }
 
-        public int childCount
-        {
-            get { return m_Children.Count; }
-        }
+        public int childCount { get { return m_Children.Count; } }
 
-        public Transform GetChild(int index)
-        {
-            return m_Children[index];
-        }
+        public Transform GetChild(int index) { return m_Children[index]; }
 
-        public IEnumerator GetEnumerator()
-        {
-            return m_Children.ToArray().GetEnumerator();
-        }
+        public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
 
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
-        }
+        public void SetParent(Transform parent) { SetParent(parent, true); }
 
         // Activation follows the new parent: OnEnable/OnDisable are sent as activeInHierarchy changes.
         public void SetParent(Transform parent, bool worldPositionStays)
@@ -84,28 +72,13 @@ namespace UnityEngine
             Engine.RefreshTree(m_GameObject);
         }
 
-        public int GetSiblingIndex()
-        {
-            return (object)m_Parent != null ? m_Parent.m_Children.IndexOf(this) : 0;
-        }
-
-        public void SetSiblingIndex(int index)
+        public void SetAsLastSibling()
         {
             if ((object)m_Parent != null)
             {
                 m_Parent.m_Children.Remove(this);
-                m_Parent.m_Children.Insert(Mathf.Clamp(index, 0, m_Parent.m_Children.Count), this);
+                m_Parent.m_Children.Add(this);
             }
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
         }
 
         public Vector3 localPosition
@@ -138,15 +111,9 @@ namespace UnityEngine
             set { m_LocalRotation = (object)m_Parent != null ? Quaternion.Inverse(m_Parent.rotation) * value : value; }
         }
 
-        public Vector3 lossyScale
-        {
-            get { return (object)m_Parent != null ? Vector3.Scale(m_Parent.lossyScale, m_LocalScale) : m_LocalScale; }
-        }
+        public Vector3 lossyScale { get { return (object)m_Parent != null ? Vector3.Scale(m_Parent.lossyScale, m_LocalScale) : m_LocalScale; } }
 
-        public Vector3 TransformPoint(Vector3 point)
-        {
-            return position + rotation * Vector3.Scale(lossyScale, point);
-        }
+        public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
         public Vector3 InverseTransformPoint(Vector3 point)
         {
@@ -156,28 +123,16 @@ namespace UnityEngine
         }
 
         // Rotates by Euler angles in degrees, about the local axes.
-        public void Rotate(Vector3 eulers)
-        {
-            m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulers);
-        }
+        public void Rotate(Vector3 eulers) { m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulers); }
 
-        static float Div(float a, float b)
-        {
-            return b == 0f ? 0f : a / b;
-        }
+        static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
     }
 
-    // The layout values are plain state; there is no layout here.
+    // There is no layout here.
     public sealed class RectTransform : Transform
     {
         internal RectTransform()
         {
         }
-
-        public Vector2 anchoredPosition { get; set; }
-        public Vector2 sizeDelta { get; set; }
-        public Vector2 anchorMin { get; set; }
-        public Vector2 anchorMax { get; set; }
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
     }
 }

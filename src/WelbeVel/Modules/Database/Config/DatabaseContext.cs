@@ -12,6 +12,7 @@ using WelbeVel.Modules.Common.Config;
 using WelbeVel.Modules.Database.Views;
 using WelbeVel.Modules.Database.Controllers;
 using WelbeVel.Modules.IAP.Views;
+using WelbeVel.Modules.PersistantData.Config;
 
 namespace WelbeVel.Modules.Database.Config
 {
@@ -90,6 +91,8 @@ namespace WelbeVel.Modules.Database.Config
 			injectionBinder.Bind<IRestrictionLevelInfo>().ToValue(_restrictionLevelInfo).ToSingleton().CrossContext();
 
 			injectionBinder.Bind<IHorseConfigurationRepository>().ToValue(_horseConfigurationRepository).ToSingleton().CrossContext();
+			injectionBinder.Bind<ICurrency>().ToValue(new Currency("Gold", 0, 999999)).ToSingleton().CrossContext();
+			injectionBinder.Bind<IExperience>().ToValue(new Experience("XP")).ToSingleton().CrossContext();
 
 			injectionBinder.Bind<ChangeMiniGameSignal>().ToSingleton().CrossContext();
 			injectionBinder.Bind<CreateNewStableSignal>().ToSingleton().CrossContext();

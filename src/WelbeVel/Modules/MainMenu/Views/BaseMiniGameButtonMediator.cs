@@ -1,6 +1,7 @@
 using WelbeVel.Modules.Common.Config;
 using strange.extensions.mediation.impl;
 using WelbeVel.Modules.MiniGames.Config;
+using WelbeVel.Data.Entities;
 
 namespace WelbeVel.Modules.MainMenu.Views
 {
@@ -12,6 +13,9 @@ namespace WelbeVel.Modules.MainMenu.Views
     {
         [Inject]
         public PassMiniGameNameSignal _passMiniGameName { get; set; }
+
+        [Inject]
+        public ChangeMiniGameSignal _changeMiniGame { get; set; }
 
         private StartMiniGameButtonView _baseView;
 
@@ -53,7 +57,9 @@ namespace WelbeVel.Modules.MainMenu.Views
 
         protected virtual void onClick(int i)
         {
-
+            // The view raises OnClick only for the current screen, so CurrentMiniGame is this
+            // button's mini-game; option index 0 is Option1.
+            _changeMiniGame.Dispatch((MiniGameName)StartMiniGameButtonView.CurrentMiniGame, (OptionType)i);
         }
 
         private void MiniGameChanged(MiniGameType miniGameType)

@@ -68,6 +68,7 @@ namespace WelbeVel.Modules.MainMenu.Config
             mediationBinder.Bind<HairSalonMiniGameButtonView>().To<HairSalonMiniGameButtonMediator>();
             mediationBinder.Bind<MakeupMiniGameButtonView>().To<MakeupMiniGameButtonMediator>();
             mediationBinder.Bind<DressupMiniGameButtonView>().To<DressupMiniGameButtonMediator>();
+            mediationBinder.Bind<BraidingMiniGameButtonView>().To<BraidingMiniGameButtonMediator>();
 
             mediationBinder.Bind<ShowBoutiqueView>().To<ShowBoutiqueMediator>();
             mediationBinder.Bind<MiniGameResultView>().To<MiniGameResultMediator>();

@@ -14,11 +14,11 @@ namespace WelbeVel.Modules.MainMenu.Views
 
         public override void OnRegister()
         {
-            _view.GetButton().onClick.AddListener(() => OnClick());
+            _view.GetButton().onClick.AddListener(OnClick);
         }
         public override void OnRemove()
         {
-            _view.GetButton().onClick.RemoveListener(() => OnClick());
+            _view.GetButton().onClick.RemoveListener(OnClick);
         }
 
         public void OnClick()

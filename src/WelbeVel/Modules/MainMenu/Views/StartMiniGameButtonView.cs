@@ -42,17 +42,21 @@ namespace WelbeVel.Modules.MainMenu.Views
         [UnityEngine.SerializeField, HeaderAttribute("Temp! remove this when database is done!")]
         private Sprite[] _images;
 
+        private UnityEngine.Events.UnityAction[] _optionListeners;
+
         internal virtual void Init()
         {
             _startButton.onClick.AddListener(onClickOptionsScreen);
             _closeButton.onClick.AddListener(onClose);
 
+            _optionListeners = new UnityEngine.Events.UnityAction[_optionButtons.Length];
             for (int i = 0; i < _optionButtons.Length; i++)
             {
                 // Copy the index so each lambda captures its own value instead of the final loop
-                // value.
+                // value; the lambda is kept so CleanUp removes this same listener.
                 int index = i;
-                _optionButtons[i].onClick.AddListener(() => onClick(index));
+                _optionListeners[i] = () => onClick(index);
+                _optionButtons[i].onClick.AddListener(_optionListeners[i]);
             }
         }
 
@@ -63,8 +67,7 @@ namespace WelbeVel.Modules.MainMenu.Views
 
             for (int i = 0; i < _optionButtons.Length; i++)
             {
-                int index = i;
-                _optionButtons[i].onClick.RemoveListener(() => onClick(index));
+                _optionButtons[i].onClick.RemoveListener(_optionListeners[i]);
             }
         }
 

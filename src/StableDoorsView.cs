@@ -55,7 +55,7 @@ public class StableDoorsView : BaseView
         GameObject stableObj = Instantiate(StablePrefab);     
         IStable stable = stableObj.GetComponent<IStable>();
         GameObject mane = Instantiate(_maneContainer.GetMane(baseHorse.GetManeID()));
-        IStableDoor door = stableObj.AddComponent<StableDoor>();
+        StableDoor door = stableObj.GetComponentInChildren<StableDoor>();
         Mane manescript = mane.GetComponent<Mane>();
         stable.Prefab.AddManeImages(manescript.GetManeImages());
         IHorse horse = HorseFactory.LoadHorse(baseHorse, stable.Prefab);
@@ -64,6 +64,8 @@ public class StableDoorsView : BaseView
         if (horse == null)
             throw new NullReferenceException("horse");
 
+        door.SetID(id);
+        door.OnClick += DoorClicked;
         stable.SetStableDoor(door);
         // Without a parent, both objects stay at the scene root and the mane is never placed under
         // the stable.
@@ -81,6 +83,12 @@ public class StableDoorsView : BaseView
     {
         if (stable == null) throw new ArgumentNullException("stable");
         _stables.Remove(stable);
+    }
+
+    private void DoorClicked(int id)
+    {
+        if (OnDoorClick != null)
+            OnDoorClick(id);
     }
 
     private void OnClicked(BaseHorse horse)

@@ -7,4 +7,5 @@ public interface IHorse {
     BaseHorse HorseBase { get; set; }
     void Instantiation(IHorseBody body, IHorseMane mane, IHorsePersitent persitent);
     void SetHorseMarkings(IHorseMarkings horseMarkings);
+    void SetHorseSpots(IHorseSpots horseSpots);
 }

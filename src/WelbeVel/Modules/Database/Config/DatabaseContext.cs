@@ -191,8 +191,8 @@ namespace WelbeVel.Modules.Database.Config
 
 			HorseFactory.Instantiation(_horseConfigurationRepository);
 
-			// Each configuration adds two image IDs, one for head markings and one for body
-			// markings, both pointing into the same markings atlas.
+			// Each configuration adds four image IDs, for head and body markings and head and body
+			// spots, all pointing into the same markings atlas.
 			foreach(HorseConfiguration configuration in horseconfigurations)
 			{
 				SpriteLocation spriteLocation = new SpriteLocation();
@@ -206,6 +206,18 @@ namespace WelbeVel.Modules.Database.Config
 				spriteLocation2.SetSpriteName(configuration.MarkingsBodyImageID);
 				
 				_imageIDContext.Add(configuration.MarkingsBodyImageID, spriteLocation2);
+				
+				SpriteLocation spriteLocation3 = new SpriteLocation();
+				spriteLocation3.SetAtlasName(configuration.MarkingsAtlas);
+				spriteLocation3.SetSpriteName(configuration.SpotsHeadImageID);
+				
+				_imageIDContext.Add(configuration.SpotsHeadImageID, spriteLocation3);
+				
+				SpriteLocation spriteLocation4 = new SpriteLocation();
+				spriteLocation4.SetAtlasName(configuration.MarkingsAtlas);
+				spriteLocation4.SetSpriteName(configuration.SpotsBodyImageID);
+				
+				_imageIDContext.Add(configuration.SpotsBodyImageID, spriteLocation4);
 			}
 			
 			// Sets the filled context back on the repository, so the repository uses the entries

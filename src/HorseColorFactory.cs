@@ -28,8 +28,9 @@ public static class HorseColorFactory {
         // The hex is expected without the leading '#', which is added here.
         if (ColorUtility.TryParseHtmlString("#" + hexValue, out hexColor) == false)
         {
-            // On a parse failure the warning is logged and the out value is returned.
+            // On a parse failure the warning is logged and white is returned.
             Debug.LogWarning("Could not parse the hex into a color " + hexValue);
+            hexColor = Color.white;
         }
 
         return hexColor;

@@ -71,10 +71,16 @@ public static class HorseFactory {
 
         // Markings are optional and applied only when both sprite IDs are present; a missing one
         // silently skips both.
-        if (config.MarkingsHeadImageID != null && config.MarkingsBodyImageID != null)
+        if (!string.IsNullOrEmpty(config.MarkingsHeadImageID) && !string.IsNullOrEmpty(config.MarkingsBodyImageID))
         {
             IHorseMarkings markings = GetMarkings(config.MarkingsHeadImageID, config.MarkingsBodyImageID, config.MarkingsColor);
             horsePrefab.SetHorseMarkings(markings);
+        }
+
+        // Spots are optional in the same way.
+        if (!string.IsNullOrEmpty(config.SpotsHeadImageID) && !string.IsNullOrEmpty(config.SpotsBodyImageID))
+        {
+            horsePrefab.SetHorseSpots(GetHorseSpots(config.SpotsHeadImageID, config.SpotsBodyImageID));
         }
 
         horsePrefab.HorseBase = horse;

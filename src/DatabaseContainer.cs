@@ -64,12 +64,12 @@ public class DatabaseContainer : ScriptableObject
 	/// <summary>
 	/// The name of the file name with extention.
 	/// </summary>
-	private string _fileNameWithExtention;
+	private string _fileNameWithExtention = "Database.xml";
 
 	/// <summary>
 	/// The name of the file name without extention.
 	/// </summary>
-	private string _fileNameWithoutExtention;
+	private string _fileNameWithoutExtention = "Database";
 
 	/// <summary>
 	/// The mono behaviour.
@@ -88,12 +88,12 @@ public class DatabaseContainer : ScriptableObject
     [ContextMenu("Test Read")]
 	public void TestRead()
 	{
-		// Setting the data type rebuilds the wrapper and modifier that ReadDatabase needs, so it
-		// must come before the read.
-		SetDataType(DataType.Xml);
-
 		_fileNameWithExtention = "Database.xml";
 		_fileNameWithoutExtention = "Database";
+
+		// Setting the data type rebuilds the wrapper and modifier that ReadDatabase needs, and the
+		// path converter for the names above, so it must come after them and before the read.
+		SetDataType(DataType.Xml);
 
 	    // The path is built from Application.dataPath, so this reads the copy inside the project
 	    // folder rather than the path resolved for the device.
@@ -108,10 +108,10 @@ public class DatabaseContainer : ScriptableObject
 	[ContextMenu("Test Write")]
 	public void TestWrite()
 	{
-		SetDataType(DataType.Xml);
-
 		_fileNameWithExtention = "Database.xml";
 		_fileNameWithoutExtention = "Database";
+
+		SetDataType(DataType.Xml);
 
         SetPath(Application.dataPath + "/StreamingAssets/" + _fileNameWithExtention);
 
@@ -124,10 +124,10 @@ public class DatabaseContainer : ScriptableObject
 	/// <returns>The read.</returns>
 	public Database Read()
 	{
-		SetDataType(DataType.Xml);
-
 		_fileNameWithExtention = "Database.xml";
 		_fileNameWithoutExtention = "Database";
+
+		SetDataType(DataType.Xml);
 
         SetPath(Application.dataPath + "/StreamingAssets/" + _fileNameWithExtention);
 
@@ -199,12 +199,10 @@ public class DatabaseContainer : ScriptableObject
 			throw new ArgumentNullException("extention");
 		}
 
-		// Rebuilding the components here also resets both file name fields to "Database.xml" and
-		// "Database", so the names are set again just below.
-		SetDataType(dataType);
-
 		_fileNameWithExtention = fileName + extention;
 		_fileNameWithoutExtention = fileName;
+
+		SetDataType(dataType);
 
 		SetPath(Application.dataPath + "/StreamingAssets/" + _fileNameWithExtention);
 
@@ -311,11 +309,6 @@ public class DatabaseContainer : ScriptableObject
 		_wrapper = SwitchDataType(_dataType);
 		_modifiable = new DataModifiable(_wrapper);
 
-		// These fixed names overwrite any names set earlier, and the path converter below always
-		// uses them.
-		_fileNameWithExtention = "Database.xml";
-		_fileNameWithoutExtention = "Database";
-
 		// The prefab needs an EmptyMonoBehaviour component, or _monoBehaviour ends up null and the
 		// converter gets nothing to run its coroutine on.
 		var instance = Instantiate(_prefab);
@@ -370,8 +363,6 @@ public class DatabaseContainer : ScriptableObject
 	    // The converted path replaces any path set before, so later calls to Write save to this
 	    // location.
 	    _path = resultArgs.Result;
-        // OnMobile sets the data type again, which starts another conversion, and it also sets
-        // _path back to the dataPath location.
         OnMobile(resultArgs.Result);
 
 	}
@@ -382,16 +373,8 @@ public class DatabaseContainer : ScriptableObject
     /// <param name="path">Path.</param>
     void OnMobile(string path)
     {
-        // Calling SetDataType here starts a fresh conversion whose result comes back to OnResult
-        // again.
-        SetDataType(DataType.Xml);
-
-        _fileNameWithExtention = "Database.xml";
-        _fileNameWithoutExtention = "Database";
-
-        SetPath(Application.dataPath + "/StreamingAssets/" + _fileNameWithExtention);
-
-        // Reads from the converted path passed in, not from _path, which was just reset.
+        // Reads from the converted path passed in, with the wrapper and modifier of the data type
+        // that started the conversion.
         var database = ReadDatabase(path);
 
         // ReadDatabase throws on a null result, so this check never fails; listeners only hear

@@ -72,6 +72,7 @@ namespace WelbeVel.Modules.Database.Config
 			
 			injectionBinder.Bind<IAtlasInfoRepository>().ToValue(_atlasRepository).ToSingleton().CrossContext();
 			injectionBinder.Bind<IImageIDRepository>().ToValue(_imageIDRepository).ToSingleton().CrossContext();
+			injectionBinder.Bind<ImageIDContext>().ToValue(_imageIDContext).ToSingleton();
 
 			injectionBinder.Bind<IMiniGameRepository>().ToValue(_miniGameRepository).ToSingleton().CrossContext();
 			injectionBinder.Bind<IMiniGameOptionRepository>().ToValue(_miniGameOptionRepository).ToSingleton().CrossContext();

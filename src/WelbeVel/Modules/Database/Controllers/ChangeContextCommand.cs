@@ -11,8 +11,8 @@ using WelbeVel.Modules.MiniGames.Config;
 namespace WelbeVel.Modules.Database.Controllers
 {
 	/// <summary>
-	/// Runs on ChangeMiniGameSignal. It swaps the shared option, item and image ID repositories
-	/// over to the chosen mini-game and option.
+	/// Runs on ChangeMiniGameSignal. It swaps the shared option and item repositories over to the
+	/// chosen mini-game and option, and adds the items' image IDs to the shared image ID context.
 	/// </summary>
 	public class ChangeContextCommand : Command
 	{
@@ -40,9 +40,11 @@ namespace WelbeVel.Modules.Database.Controllers
 		[Inject]
 		public IItemFactory _itemFactory { get; set; }
 
+		[Inject]
+		public ImageIDContext _imageIDContext { get; set; }
+
 		private IContext _miniGameOptionContext;
 		private IContext _itemsContext;
-		private IContext _imageIDContext;
 
 		public ChangeContextCommand()
 		{
@@ -90,11 +92,10 @@ namespace WelbeVel.Modules.Database.Controllers
 			_itemRepository.SetContext(_itemsContext);
 		}
 		/// <summary>
-		/// Sets up images.
+		/// Adds the item image IDs to the shared image ID context, beside the horse-marking IDs.
 		/// </summary>
 		private void SetUpImages()
 		{
-			_imageIDContext = new ImageIDContext();	
 			Item[] allItems = _itemRepository.GetAll();
 			List<ISpriteLocation> spritelocations = new List<ISpriteLocation>();
 

@@ -115,6 +115,7 @@ namespace WelbeVel.Modules.Database.Config
 			mediationBinder.Bind<ColorCodeView>().To<ColorCodeMediator>();
 			mediationBinder.Bind<ItemStoreView>().To<ItemStoreMediator>();
 			mediationBinder.Bind<HideBoutiqueView>().To<HideBoutiqueMediator>();
+			mediationBinder.Bind<SpriteView>().To<SpriteMediator>();
 			mediationBinder.Bind<ShowHideStoreView>().To<ShowHideStoreMediator>();
 			mediationBinder.Bind<MiniGamePurchaseView>().To<MiniGamePurchaseMediator>();
 		}

@@ -16,6 +16,7 @@ public class PurchaseDrag : BasePurchase {
 
     public void Unlock() {
         UnlockState(true);
+        _lock.SetActive(false);
     }
 
     /// <summary>

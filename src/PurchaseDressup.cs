@@ -18,6 +18,7 @@ public class PurchaseDressup : BasePurchase
 	public void Unlock()
 	{
 		UnlockState(true);
+		_lock.SetActive(false);
 	}
 
 	#region Abstracts 

@@ -19,6 +19,8 @@ public class SwitchBackgrounds : MonoBehaviour
     void OnEnable()
     {
         m_currentBackground = _backgrounds[m_currentSprite];
+        _image.sprite = m_currentBackground.BackgroundSprite;
+        SetActiveState(m_currentBackground.IsOwned);
 
         foreach (BaseBackground b in _backgrounds)
         {
@@ -47,10 +49,15 @@ public class SwitchBackgrounds : MonoBehaviour
     /// <summary>
     /// Wraps at both ends, so with three backgrounds stepping back from 0 lands on 2. Backgrounds
     /// whose CanDisplay is false are skipped by stepping again in the same direction. If none can
-    /// display, the recursion never ends.
+    /// display, nothing changes.
     /// </summary>
     private void Step(int i)
     {
+        if (!System.Array.Exists(_backgrounds, b => b.CanDisplay()))
+        {
+            return;
+        }
+
         m_currentBackground.gameObject.SetActive(false);
 
         if (m_currentBackground.BackgroundSelected != null)
@@ -98,8 +105,7 @@ public class SwitchBackgrounds : MonoBehaviour
     }
 
     /// <summary>
-    /// Both states raise BackgroundSelected(true), so listeners hear about a locked background as
-    /// well as an owned one.
+    /// Raises BackgroundSelected with the state, so listeners show only an owned background's objects.
     /// </summary>
     public void SetActiveState(bool state)
     {
@@ -121,15 +127,19 @@ public class SwitchBackgrounds : MonoBehaviour
 
         if (m_currentBackground.BackgroundSelected != null)
         {
-            m_currentBackground.BackgroundSelected(true);
+            m_currentBackground.BackgroundSelected(state);
         }
     }
 
     /// <summary>
-    /// Wired to every background's unlock event, but it always applies to the one currently shown.
+    /// Wired to every background's unlock event; it unlocks the one shown only when that one is now
+    /// owned and still shows its lock.
     /// </summary>
     private void Unlock()
     {
-        SetActiveState(true);
+        if (_lock.activeSelf && m_currentBackground.IsOwned)
+        {
+            SetActiveState(true);
+        }
     }
 }

@@ -27,15 +27,18 @@ public class NativeNotificationListener : MonoBehaviour {
 
 
 	/// <summary>
-	/// A missing "action" or "actioninfo" key throws KeyNotFoundException. Unknown actions are
-	/// ignored.
+	/// A notification without an "action" or "actioninfo" key is ignored, as are unknown actions.
 	/// </summary>
 	void OnNotificationClicked(Dictionary<string,string> notification) {
-		if(notification["action"] == "opengame") {
+		string action, actioninfo;
+		if(!notification.TryGetValue("action", out action) || !notification.TryGetValue("actioninfo", out actioninfo)) {
+			return;
+		}
+		if(action == "opengame") {
 			// The ID is escaped so it cannot change the market URL's structure.
-			Application.OpenURL("market://details?id=" + Uri.EscapeDataString(notification["actioninfo"]));
-		} else if(notification["action"] == "openurl") {
-			string url = notification["actioninfo"];
+			Application.OpenURL("market://details?id=" + Uri.EscapeDataString(actioninfo));
+		} else if(action == "openurl") {
+			string url = actioninfo;
 			if(IsWebLink(url)) {
 				Application.OpenURL(url);
 			}

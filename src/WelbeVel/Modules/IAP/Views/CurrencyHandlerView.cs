@@ -26,6 +26,10 @@ namespace WelbeVel.Modules.IAP.Views
 				{
 					OnAddCurrency(pack.Amount);
 				}
+				if (pack.PackID == purchaseID && pack.IsRemoveAd)
+				{
+					WelbeVelSystem.IsAdRemovalBought = true;
+				}
 			}
 		}
 	}

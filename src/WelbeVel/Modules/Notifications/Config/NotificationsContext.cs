@@ -18,6 +18,11 @@ namespace WelbeVel.Modules.Notifications.Config {
 		}
 
 		protected override void mapBindings() {
+			// Cross-context, so the store in the database context asks for dialogs and hears the
+			// answer on the same instances.
+			injectionBinder.Bind<ShowNotificationSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ShowNotificationWithConfigurationSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ReportItemBoughtSignal>().ToSingleton().CrossContext();
 			commandBinder.Bind<StartSignal>().To<StartNotificationsCommand>();
 			mediationBinder.Bind<LevelUpNotificationView>().To<LevelUpNotificationMediator>();
 			mediationBinder.Bind<QuitGameNotificationView>().To<QuitGameNotificationMediator>();

@@ -23,10 +23,12 @@ namespace WelbeVel.Modules.Notifications.Views {
 		}
 
 		public override void OnRegister () {
+			_showNotificationSignal.AddListener (onShow);
 			_view.Init ();
 		}
 
 		public override void OnRemove () {
+			_showNotificationSignal.RemoveListener (onShow);
 			_view.CleanUp ();
 		}
 
@@ -45,6 +47,21 @@ namespace WelbeVel.Modules.Notifications.Views {
 			}
 
 
+		}
+
+		/// <summary>
+		/// For the dialogs with only a close button: fills the labels from the configuration, then
+		/// shows the dialog if it is of that type.
+		/// </summary>
+		protected virtual void onShowWithConfiguration (NotificationType notificationType, NotificationConfiguration configuration) {
+			SetTitleLabel (configuration.TitleLabel);
+			SetQuestionLabel (configuration.QuestionLabel);
+
+			if (configuration.CloseButtonLabel != NotificationConfiguration.NOTSETVALUE) {
+				SetCloseButtonLabel (configuration.CloseButtonLabel);
+			}
+
+			onShow (notificationType);
 		}
 
 		protected virtual void onHide(NotificationType notificationType) {

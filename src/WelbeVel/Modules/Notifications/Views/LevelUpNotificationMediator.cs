@@ -28,10 +28,16 @@ namespace WelbeVel.Modules.Notifications.Views {
 
 		public override void OnRegister () {
 			base.OnRegister ();
+			_experience.OnLevelUp += onLevelUp;
 		}
 
 		public override void OnRemove () {
 			base.OnRemove ();
+			_experience.OnLevelUp -= onLevelUp;
+		}
+
+		private void onLevelUp () {
+			_showNotificationSignal.Dispatch (NotificationType.LevelUp);
 		}
 
 		/// <summary>

@@ -1,8 +1,5 @@
-using strange.extensions.mediation.impl;
+namespace WelbeVel.Modules.Notifications.Views {
+	public class NotEnoughMoneyView : BaseNotificationView {
 
-namespace WelbeVel.Modules.Notifications.Views
-{
-	public class NotEnoughMoneyView : View
-	{
 	}
 }

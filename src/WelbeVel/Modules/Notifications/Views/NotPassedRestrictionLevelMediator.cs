@@ -1,8 +1,22 @@
-using strange.extensions.mediation.impl;
+using WelbeVel.Modules.Notifications.Config;
 
-namespace WelbeVel.Modules.Notifications.Views
-{
-	public class NotPassedRestrictionLevelMediator : Mediator
-	{
+namespace WelbeVel.Modules.Notifications.Views {
+	/// <summary>
+	/// Shows its dialog with the texts of the store's request.
+	/// </summary>
+	public class NotPassedRestrictionLevelMediator : BaseNotificationMediator {
+
+		[Inject]
+		public ShowNotificationWithConfigurationSignal _showNotificationWithConfigurationSignal { get; set; }
+
+		public override void OnRegister () {
+			_showNotificationWithConfigurationSignal.AddListener (onShowWithConfiguration);
+			base.OnRegister ();
+		}
+
+		public override void OnRemove () {
+			_showNotificationWithConfigurationSignal.RemoveListener (onShowWithConfiguration);
+			base.OnRemove ();
+		}
 	}
 }

@@ -6,6 +6,17 @@ public class HorseItem : BuyItemBase
 	public int _horseID;
 	public ItemStoreView _itemStore;
 
+	/// <summary>
+	/// A horse already owned is not offered again.
+	/// </summary>
+	void OnEnable()
+	{
+		if(Persistance.HorseList.Exists(horse => horse.GetID() == _horseID))
+		{
+			gameObject.SetActive(false);
+		}
+	}
+
 	public override void Unlock()
 	{
 		Horse horse = new Horse();
@@ -16,5 +27,7 @@ public class HorseItem : BuyItemBase
 		_itemStore.AddHorse(horse);
 
 		Persistance.SaveGame();
+
+		gameObject.SetActive(false);
 	}
 }

@@ -1,23 +1,25 @@
+using System;
 using System.Collections.Generic;
 using WelbeVel.Data.Entities;
 using WelbeVel.Modules.Core.Views;
 using WelbeVel.Modules.Database.Config;
+using WelbeVel.Modules.MiniGames.Config;
 using WelbeVel.Modules.Notifications.Config;
 using WelbeVel.Modules.PersistantData.Config;
 
 namespace WelbeVel.Modules.Database.Views
 {
 	/// <summary>
-	/// Drives the store: hands the view its repository, gold and experience, answers its list
-	/// requests, passes its dialogs to the notifications and the dialog's answer back, and shows or
-	/// hides it on the boutique signals.
+	/// Drives the store: hands the view its gold, experience and categories (the mini-game names),
+	/// answers its list requests with the list and a repository of it, passes its dialogs to the
+	/// notifications and the dialog's answer back, and shows or hides it on the boutique signals.
 	/// </summary>
 	public class ItemStoreMediator : BaseMediator
 	{
 		[Inject]
 		public ItemStoreView _view { get; set; }
 		[Inject]
-		public IItemRepository _itemRepository { get; set; }
+		public IItemFactory _itemFactory { get; set; }
 		[Inject]
 		public IMiniGameRepository _miniGameRepository { get; set; }
 		[Inject]
@@ -35,9 +37,9 @@ namespace WelbeVel.Modules.Database.Views
 
 		protected override void Register()
 		{
-			_view.SetItemRepository(_itemRepository);
 			_view.SetCurrency(_currency);
 			_view.SetExperience(_experience);
+			_view.SetMiniGameNames(Enum.GetNames(typeof(MiniGameName)));
 
 			_view.OnRequestList += OnRequestList;
 			_view.OnNotificiationRequest += OnNotificiationRequest;
@@ -60,7 +62,8 @@ namespace WelbeVel.Modules.Database.Views
 		}
 
 		/// <summary>
-		/// The list of a category is every item of every option of that mini-game.
+		/// The list of a category is every item of every option of that mini-game. The view looks a
+		/// bought item up in its repository, so it gets one of this list.
 		/// </summary>
 		private void OnRequestList(string miniGameID, SortType sortType)
 		{
@@ -76,6 +79,7 @@ namespace WelbeVel.Modules.Database.Views
 				items.Sort((a, b) => a.RestrictionLevel.CompareTo(b.RestrictionLevel));
 			}
 
+			_view.SetItemRepository(new ItemRepository(new ItemContext(items, _itemFactory)));
 			_view.SetList(items);
 			_view.DoneLoading();
 		}

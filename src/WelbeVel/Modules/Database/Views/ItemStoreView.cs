@@ -80,6 +80,12 @@ namespace WelbeVel.Modules.Database.Views
 		[Header("Loading Overlay")]
 		[SerializeField]
 		GameObject _loadingOverlay;
+		[Header("Item Row Prefab")]
+		[SerializeField]
+		ItemBehaviour _itemPrefab;
+		[Header("Category Button Prefab")]
+		[SerializeField]
+		ItemCategory _categoryPrefab;
 
 		IContext _imageContext;
 		ISpriteInfoRepository _spriteInfoRepository;
@@ -125,9 +131,22 @@ namespace WelbeVel.Modules.Database.Views
 			_canvasHandler.Disable();
 		}
 
+		/// <summary>
+		/// Spawns a row under the list parent for each item of the current list and listens to its
+		/// buy requests.
+		/// </summary>
 		internal void Instantiate()
 		{
-
+			foreach(var item in _currentList)
+			{
+				ItemBehaviour itemBehaviour = Instantiate(_itemPrefab, _listParent);
+				itemBehaviour.SetItemID(item.UniqueID);
+				itemBehaviour.SetItemName(item.DisplayName);
+				itemBehaviour.SetItemImage(GetSprite(item));
+				SetItem(itemBehaviour, item);
+				itemBehaviour.OnBuyItem += OnBuy;
+				_itemBehaviours.Add(itemBehaviour);
+			}
 		}
 
 		internal void SetItemRepository(IItemRepository itemRepository)
@@ -171,15 +190,13 @@ namespace WelbeVel.Modules.Database.Views
 		}
 
 		/// <summary>
-		/// Only a confirmed purchase changes state: coins are subtracted, the bought flag is saved
-		/// and the row is marked. A refusal keeps the selection.
+		/// Only a confirmed purchase of an item selected by OnBuy changes state: coins are
+		/// subtracted, the bought flag is saved and the row is marked. A refusal keeps the selection.
 		/// </summary>
 		internal void ReportBack(bool isBought)
 		{
-			if(isBought)
+			if(isBought && _currentSelectedItem != null)
 			{
-				// Relies on OnBuy having set both the selected item and its behaviour before the
-				// confirmation was shown.
 				_currency.SubtractAmount(_currentSelectedItem.Cost);
 				StoreHandler.Save(_currentSelectedItem, true);
 				_currentSelectedItemBehaviour.SetBoughtState(true);
@@ -268,9 +285,8 @@ namespace WelbeVel.Modules.Database.Views
 				return;
 			}
 
-			// Starts an empty behaviour list, so OnBuy finds no matching row until behaviours are
-			// added.
 			_itemBehaviours = new List<IItemBehaviour>();
+			Instantiate();
 		}
 
 		/// <summary>
@@ -344,8 +360,19 @@ namespace WelbeVel.Modules.Database.Views
 			}
 		}
 
+		/// <summary>
+		/// One category button per mini-game name under the buttons parent.
+		/// </summary>
 		private void SetCategoryButtons()
 		{
+			_buttonCategories = new List<IItemCategory>();
+			foreach(var name in _miniGameNames)
+			{
+				ItemCategory category = Instantiate(_categoryPrefab, _buttonsParent);
+				category.SetCategoryName(name);
+				category.OnButtonClicked += OnButtonClicked;
+				_buttonCategories.Add(category);
+			}
 		}
 
 		/// <summary>

@@ -13,6 +13,8 @@ namespace WelbeVel.Modules.IAP.Config
 	/// </summary>
 	public class IAPContext : SignalContext
 	{   
+		private IAPEventListener _eventListener;
+
 		public IAPContext (MonoBehaviour view) : base(view)
 		{
 
@@ -25,6 +27,10 @@ namespace WelbeVel.Modules.IAP.Config
 
 		protected override void mapBindings()
 		{
+			Instantiation();
+
+			injectionBinder.Bind<IIAPEventListener>().ToValue(_eventListener).ToSingleton();
+
 			// Singletons, so every context dispatches and listens on the same instances.
 			injectionBinder.Bind<ShowIAPStoreSignal>().ToSingleton().CrossContext();
 			injectionBinder.Bind<HideIAPStoreSignal>().ToSingleton().CrossContext();
@@ -32,10 +38,17 @@ namespace WelbeVel.Modules.IAP.Config
 
 			mediationBinder.Bind<IAPStoreView>().To<IAPStoreMediator>();
 			mediationBinder.Bind<ShowHideStoreView>().To<ShowHideStoreMediator>();
+			mediationBinder.Bind<BaseItemPurchasedView>().To<BaseItemPurchasedMediator>();
+			mediationBinder.Bind<CurrencyHandlerView>().To<CurrencyHandlerMediator>();
 		}
 
+		/// <summary>
+		/// The billing plug-in reports each completed purchase to the event listener.
+		/// </summary>
 		private void Instantiation()
 		{
+			_eventListener = new IAPEventListener();
+			InAppBilling.SetPurchaseListener((id, name, description, price) => _eventListener.PurchaseCompleted(new IAPItem(id, name, description, price)));
 		}
 	}
 }

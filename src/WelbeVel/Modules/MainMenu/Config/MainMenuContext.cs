@@ -74,6 +74,7 @@ namespace WelbeVel.Modules.MainMenu.Config
             mediationBinder.Bind<ShowSettingsView>().To<ShowSettingsMediator>();
             mediationBinder.Bind<BaseGoldView>().To<BaseGoldMediator>();
             mediationBinder.Bind<ExperienceImageView>().To<ExperienceImageMediator>();
+            mediationBinder.Bind<AddCurrencyView>().To<AddCurrencyMediator>();
             mediationBinder.Bind<ChangeOptionView>().To<ChangeOptionMediator>();
 
             mediationBinder.Bind<ShowHideStoreView>().To<ShowHideStoreMediator>();

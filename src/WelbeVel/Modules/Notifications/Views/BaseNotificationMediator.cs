@@ -23,10 +23,12 @@ namespace WelbeVel.Modules.Notifications.Views {
 		}
 
 		public override void OnRegister () {
+			_showNotificationSignal.AddListener (onShow);
 			_view.Init ();
 		}
 
 		public override void OnRemove () {
+			_showNotificationSignal.RemoveListener (onShow);
 			_view.CleanUp ();
 		}
 
@@ -45,6 +47,20 @@ namespace WelbeVel.Modules.Notifications.Views {
 			}
 
 
+		}
+
+		/// <summary>
+		/// For the dialogs with only a close button: shows the dialog if it is of that type, then
+		/// fills the labels from the configuration (a button's label is found only while it is shown).
+		/// </summary>
+		protected virtual void onShowWithConfiguration (NotificationType notificationType, NotificationConfiguration configuration) {
+			onShow (notificationType);
+			SetTitleLabel (configuration.TitleLabel);
+			SetQuestionLabel (configuration.QuestionLabel);
+
+			if (configuration.CloseButtonLabel != NotificationConfiguration.NOTSETVALUE) {
+				SetCloseButtonLabel (configuration.CloseButtonLabel);
+			}
 		}
 
 		protected virtual void onHide(NotificationType notificationType) {

@@ -68,9 +68,10 @@ public class MessageMenu : MonoBehaviour
 				if (onConformClick != null)
 				{
 					onConformClick.Invoke();
-					// Clearing right after invoking makes each MessageBox callback fire once. Only
-					// this button's event is cleared.
+					// Clearing both right after invoking makes each MessageBox callback fire once, and
+					// drops the other button's so none carries over to a later box.
 					onConformClick.RemoveAllListeners();
+					onCancelClick.RemoveAllListeners();
 				}
 			});
 		}
@@ -83,6 +84,7 @@ public class MessageMenu : MonoBehaviour
 				{
 					onCancelClick.Invoke();
 					onCancelClick.RemoveAllListeners();
+					onConformClick.RemoveAllListeners();
 				}
 			});
 		}

@@ -73,8 +73,10 @@ namespace WelbeVel.Audio
             audioSource.bypassListenerEffects = true;
             // 0 makes the source fully 2D, so listener position has no effect.
             audioSource.spatialBlend = 0;
-            // The mixer must contain a group matching the type's name; the first match is used.
-            audioSource.outputAudioMixerGroup = MasterMixer.FindMatchingGroups(name)[0];
+            // The first mixer group matching the type's name is used; without a mixer or a match the
+            // source plays unrouted.
+            var groups = MasterMixer != null ? MasterMixer.FindMatchingGroups(name) : new AudioMixerGroup[0];
+            audioSource.outputAudioMixerGroup = groups.Length > 0 ? groups[0] : null;
             return audioSource;
         }
 
@@ -99,6 +101,7 @@ namespace WelbeVel.Audio
             
             v.Volume = volume;
             SetVolumeInMixer(v.Name, v.Volume);
+            Save();
         }
 
         protected void SetMasterVolume(float volume)
@@ -277,7 +280,7 @@ namespace WelbeVel.Audio
         }
 
         /// <summary>
-        /// Must be called explicitly; volume changes are not saved automatically.
+        /// Called when SetVolume changes a volume, so the change is kept.
         /// </summary>
         public virtual void Save()
         {

@@ -70,7 +70,7 @@ namespace WelbeVel.UI
 				MenuInfo menu = Menus[i];
 				// Only the first menu of each MessageType is registered for MessageBox; later ones
 				// of the same type are ignored.
-				MessageMenu mm = menu.MenuRect.GetComponent<MessageMenu>();
+				MessageMenu mm = menu.MenuRect != null ? menu.MenuRect.GetComponent<MessageMenu>() : null;
 
 				if (mm != null)
 				{
@@ -302,8 +302,7 @@ namespace WelbeVel.UI
 			mwi.messageMenu.Message = message;
 			mwi.messageMenu.Titel = titel;
 
-			// Callbacks pile up until the matching button on MessageMenu clears them. A confirm
-			// click leaves the cancel callbacks in place, and the reverse.
+			// Callbacks wait until a button on MessageMenu runs its own and clears both.
 			if (onConformClick != null)
 			{
 				mwi.messageMenu.onConformClick.AddListener(() => { onConformClick(); });

@@ -27,6 +27,11 @@ public class BaseAnimation : MonoBehaviour, IAnimation {
     /// The current progress of the animation
     /// </summary>
     private float _progress = 0f;
+
+    /// <summary>
+    /// The running Animate coroutine
+    /// </summary>
+    private Coroutine _routine;
     #endregion
 
     #region Protected
@@ -115,9 +120,10 @@ public class BaseAnimation : MonoBehaviour, IAnimation {
     #region Protected Methods
 
     /// <summary>
-    /// Clears state only; the running coroutine keeps its own counter.
+    /// Stops the running coroutine, so a reset during a run does not count as a completion.
     /// </summary>
     public virtual void ResetAnimation() {
+        StopAnimation();
         _progress = 0;
         _isAnimating = false;
     }
@@ -153,17 +159,16 @@ public class BaseAnimation : MonoBehaviour, IAnimation {
         _animatationTime = animationTime;
         _animateUpdateTime = customUpdateTime;
 
-        // Each call starts a separate coroutine; calling it while running gives two loops writing
-        // the same fields.
-        StartCoroutine(Animate());
+        // A call during a run replaces the running coroutine.
+        StopAnimation();
+        _routine = StartCoroutine(Animate());
     }
 
     /// <summary>
     /// Stop the animation
     /// </summary>
     public virtual void StopAnimation() {
-        // This passes a new enumerator, not the running one.
-        StopCoroutine(Animate());
+        if (_routine != null) StopCoroutine(_routine);
     }
 
     /// <summary>

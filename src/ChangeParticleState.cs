@@ -32,20 +32,25 @@ public class ChangeParticleState : MonoBehaviour, IEnableState {
         _isEnabled = state;
 
 
-        //Turn Off The particle system
+        //Turn On or Off The particle system
         for (int i = 0; i < _particles.Length; i++)
         {
+            if (state)
+            {
+                _particles[i].Play(true);
+                continue;
+            }
             _particles[i].Stop(true);
             if (_destroyAfterDisabling)
             {
-                // Destroying happens on the first call, Show included; after that the array is
-                // null and every later call returns early.
+                // Destroying happens on the first Hide; after that the array is null and every
+                // later call returns early.
                 Destroy(_particles[i].gameObject);
             }
             
         }
 
-        if (_destroyAfterDisabling)
+        if (_destroyAfterDisabling && !state)
         {
             _particles = null;
         }

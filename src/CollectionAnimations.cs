@@ -56,8 +56,7 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
     /// <param name="animationTimers"></param>
     public void Init(int totalToAnimate, float[] animationTimers)
     {
-        // Subscribes to every animation again, so a repeated Init adds a second handler per
-        // animation.
+        // Fetches the animations again; each keeps one handler however often this runs.
         GetAnimations();
 
         _totalToAnimate = totalToAnimate;
@@ -87,7 +86,7 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
 
         if(index >= _animations.Length) index = _animations.Length - 1;
 
-        _animations[index].ResetAnimation();
+        if (_animations[index] != null) _animations[index].ResetAnimation();
     }
 
     /// <summary>
@@ -138,8 +137,8 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
     {
         if (_animationObjects == null) return;
 
-        // Objects without an IAnimation leave a null slot, which StartAnimation would hit if its
-        // turn comes.
+        // Objects without an IAnimation leave a null slot; reset skips it, and StartAnimation
+        // would hit it if its turn comes.
         _animations = new IAnimation[_animationObjects.Length];
 
         for (int i = 0; i < _animationObjects.Length; i++)
@@ -209,6 +208,7 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
     //Listeniers
     void AddListeners(IAnimation animation)
     {
+        animation.OnCompleted -= animation_OnCompleted;
         animation.OnCompleted += animation_OnCompleted;
     }
 

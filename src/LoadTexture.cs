@@ -9,8 +9,9 @@ public class LoadTexture : MonoBehaviour {
 
     void OnEnable()
     {
-        // A new Image is added on every enable, so repeated enables stack Image components.
-        m_image = gameObject.AddComponent<Image>();
+        // The Image is added on the first enable only, and reused after.
+        m_image = GetComponent<Image>();
+        if (m_image == null) m_image = gameObject.AddComponent<Image>();
         m_sprite = Resources.Load<Sprite>(_textureLocation);
         m_image.sprite = m_sprite;
     }

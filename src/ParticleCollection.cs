@@ -61,8 +61,8 @@ public class ParticleCollection : MonoBehaviour
         {
             ParticleData particle = _particles[i];
 
-            // A null entry stops the whole pass; later particles keep their own values.
-            if (particle == null) return;
+            // A null entry is skipped; later particles still get the overrides.
+            if (particle == null) continue;
 
             // Random values take priority over the fixed overrides, which apply only when above
             // zero.
@@ -184,8 +184,8 @@ public class ParticleData
     public void OverrideDuration(float duration)
     {
         _duration = duration;
-        // Writes the playback time rather than the duration of the system.
-        _particleSystem.time = _duration;
+        var main = _particleSystem.main;
+        main.duration = _duration;
     }
 
     /// <summary>

@@ -16,7 +16,10 @@ public class TestColour : MonoBehaviour
 	{
 		_image = GetComponent<Image>();
 
-		var colour = HorseColorFactory.LoadColor(ColourID);
+		// LoadColor parses hex, so the ID's hex value is taken from the database's colour codes; an
+		// unknown ID is parsed as it is.
+		var code = System.Array.Find(((DatabaseContainer)Resources.Load("DatabaseContainer")).GetCachedDatabase().ColorCodes, c => c.ColorID == ColourID);
+		var colour = HorseColorFactory.LoadColor(code != null ? code.HexValue : ColourID);
 		Debug.Log($"Colour Loaded : {colour}");
 		_image.color = colour;
 	}

@@ -80,10 +80,9 @@ public class TestVersion : MonoBehaviour
         if(!_automatic)
             _version.IncrementMajor();
      
-        // Only Major is read back and stored. PlayerPrefs writes reach disk on PlayerPrefs.Save or
-        // on application quit.
-        _major = _version.Major;
-        PlayerPrefs.SetInt("Version_Major", _major);
+        // Every part is read back and stored, as an automatic increment resets the lower ones.
+        // PlayerPrefs writes reach disk on PlayerPrefs.Save or on application quit.
+        StoreVersion();
     }
 
     private void AddMinor()
@@ -95,9 +94,7 @@ public class TestVersion : MonoBehaviour
         if(!_automatic)
             _version.IncrementMinor();
         
-        // Only Minor is stored here; other parts are saved only by their own buttons.
-        _minor = _version.Minor;
-        PlayerPrefs.SetInt("Version_Minor", _minor);
+        StoreVersion();
     }
 
     private void AddRelease()
@@ -109,9 +106,7 @@ public class TestVersion : MonoBehaviour
         if(!_automatic)
             _version.IncrementRelease();
         
-        // Only Release is stored here.
-        _release = _version.Release;
-        PlayerPrefs.SetInt("Version_Release", _release);
+        StoreVersion();
     }
 
     private void AddBuild()
@@ -123,8 +118,18 @@ public class TestVersion : MonoBehaviour
         if(!_automatic)
             _version.IncrementBuild();
         
-        // Only Build is stored here.
+        StoreVersion();
+    }
+
+    private void StoreVersion()
+    {
+        _major = _version.Major;
+        _minor = _version.Minor;
+        _release = _version.Release;
         _build = _version.Build;
+        PlayerPrefs.SetInt("Version_Major", _major);
+        PlayerPrefs.SetInt("Version_Minor", _minor);
+        PlayerPrefs.SetInt("Version_Release", _release);
         PlayerPrefs.SetInt("Version_Build", _build);
     }
 }

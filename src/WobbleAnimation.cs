@@ -20,6 +20,8 @@ public class WobbleAnimation : MonoBehaviour
     [SerializeField]
     private float _wobbleMin = 0.001f;
 
+    private Coroutine _wobble;
+
     void OnEnable()
     {
         _transform = GetComponent<RectTransform>();
@@ -29,30 +31,31 @@ public class WobbleAnimation : MonoBehaviour
 
     void OnDisable()
     {
-        // This passes a new enumerator, not the running one.
-        StopCoroutine(Wobble(_wobbleSize));
+        if (_wobble != null) StopCoroutine(_wobble);
     }
 
     void StartWobble()
     {
-        StartCoroutine(Wobble(_wobbleSize));
+        _wobble = StartCoroutine(Wobble(_wobbleSize));
     }
 
     IEnumerator Wobble(float size)
     {
         // With a size of 1, a dampen of 0.9 and a min of 0.001 this lasts about 66 frames; a
         // dampen of 1 or more never ends.
+        var startPosition = _transform.localPosition;
         while (size > _wobbleMin)
         {
             size *= _wobbleDampen;
 
-            var newPosition = _transform.localPosition;
-            // Offsets add up and are never undone, so the object ends away from where it started.
+            // Each offset is taken from the start position, where the object ends.
+            var newPosition = startPosition;
             newPosition.x += UnityEngine.Random.Range(-size, size);
             newPosition.y += UnityEngine.Random.Range(-size, size);
             _transform.localPosition = newPosition;
 
             yield return null;
         }
+        _transform.localPosition = startPosition;
     }
 }

@@ -96,6 +96,18 @@ namespace UnityEngine
         public float time { get; set; }
         public float startDelay { get; set; }
         public bool isPlaying { get; private set; }
+        public float duration { get; private set; } = 5f;
+        public MainModule main { get { return new MainModule(this); } }
+
+        // The main module's view of its system: setting duration sets the system's.
+        public struct MainModule
+        {
+            readonly ParticleSystem m_System;
+
+            internal MainModule(ParticleSystem system) { m_System = system; }
+
+            public float duration { get { return m_System.duration; } set { m_System.duration = value; } }
+        }
 
         public void Play() { Play(true); }
 

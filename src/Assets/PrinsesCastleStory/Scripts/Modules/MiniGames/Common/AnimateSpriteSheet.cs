@@ -38,8 +38,8 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
             // An empty _sheet divides by zero on the next line.
             if (_spriteSheet != null) _spriteSheet.SetSheet(_sheet);
 
-            // Share of progress per sprite; with 4 sprites, 100 / 4 = 25, so _frac is 0.25.
-            _fracSheet = 100 / _sheet.Length;
+            // Share of progress per sprite; with 3 sprites, 100 / 3 = 33.3, so _frac is 0.333.
+            _fracSheet = 100f / _sheet.Length;
             _frac = _fracSheet / 100;
 
         }
@@ -57,15 +57,15 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
         {
             base.onCompleted();
 
-			// After the first forward pass, switch to playing backward.
-			if (_pingPong && _pingPongState == PingPongState.Ping)
-				_pingPongState = PingPongState.Pong;
+			// After a forward pass play backward, and after a backward pass forward again.
+			if (_pingPong)
+				_pingPongState = _pingPongState == PingPongState.Ping ? PingPongState.Pong : PingPongState.Ping;
 
-            // Restart while looping or when in Pong; _counter is reset so frames step from the
-            // start again.
-            if (_loop || _pingPong && _pingPongState == PingPongState.Pong)
+            // _counter is reset so frames step from the start again. The base has already restarted
+            // a looping sheet; one that is not looping restarts only for its backward pass.
+            _counter = 0;
+            if (!_loop && _pingPong && _pingPongState == PingPongState.Pong)
             {
-                _counter = 0;
                 StartAnimation(_animationTime);
             }
         }

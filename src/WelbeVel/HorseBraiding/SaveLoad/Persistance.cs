@@ -13,9 +13,9 @@ namespace WelbeVel.HorseBraiding.SaveLoad
 
         static Persistance()
         {
-            path = Application.persistentDataPath + "SaveGame.sav";
-            purchasePath = Application.persistentDataPath + "SaveGame.dat";
-            girlPath = Application.persistentDataPath + "GirlSave.dat";
+            path = Path.Combine(Application.persistentDataPath, "SaveGame.sav");
+            purchasePath = Path.Combine(Application.persistentDataPath, "SaveGame.dat");
+            girlPath = Path.Combine(Application.persistentDataPath, "GirlSave.dat");
 
             if (_gameData == null)
                 _gameData = new GameData();

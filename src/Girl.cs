@@ -28,7 +28,8 @@ public class Girl
     }
 
     /// <summary>
-    /// An unknown ID gets a fresh, unstored ClothingCatagory instead of null.
+    /// An unknown ID gets a fresh, unstored ClothingCatagory of that ID with no item (-1) instead
+    /// of null.
     /// </summary>
     public ClothingCatagory GetCatagory(int ID)
     {
@@ -40,22 +41,26 @@ public class Girl
             }
         }
 
-        return new ClothingCatagory();
+        ClothingCatagory unknown = new ClothingCatagory();
+        unknown.ID = ID;
+        unknown.item = -1;
+        return unknown;
     }
 
     /// <summary>
-    /// Matches the list index against cata.ID, not the stored entries' IDs, so IDs must equal their
-    /// positions. An ID outside the list is dropped without error.
+    /// Replaces the stored entry with the same ID, or adds the category when none has it.
     /// </summary>
     public void SetCatagoryItem(ClothingCatagory cata)
     {
         for(int i=0; i<_clothes.Count; i++)
         {
-            if(i == cata.ID)
+            if(_clothes[i].ID == cata.ID)
             {
                 _clothes[i] = cata;
                 return;
             }
         }
+
+        _clothes.Add(cata);
     }
 }

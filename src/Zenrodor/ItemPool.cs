@@ -7,7 +7,7 @@ namespace Zenrodor
     /// </summary>
     public class ItemPool : MonoBehaviour
     {
-        private int _currentItem;
+        private int _currentItem = -1;
         public int CurrentItem
         {
             get

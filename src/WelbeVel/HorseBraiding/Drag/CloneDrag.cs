@@ -19,9 +19,9 @@ namespace WelbeVel.HorseBraiding.Drag
 
         /// METHODS	
         void Start() {
-            // Without a container, the target is reparented under itself in DragReaction.
+            // Without a container, the target stays under its own parent in DragReaction.
             if(_container == null) {
-                _container = Target;
+                _container = Target.transform.parent.gameObject;
             }
         }
 
@@ -35,8 +35,8 @@ namespace WelbeVel.HorseBraiding.Drag
             clone.transform.position = Target.transform.position;
             clone.transform.rotation = Target.transform.rotation;
             clone.transform.localScale = Target.transform.localScale;
-            // Keeps the world x and y as local values and sets z to 0.
-            Target.transform.localPosition = new Vector3(Target.transform.position.x, Target.transform.position.y, 0) ;
+            // Keeps the local x and y and sets z to 0.
+            Target.transform.localPosition = new Vector3(Target.transform.localPosition.x, Target.transform.localPosition.y, 0) ;
         }
 
     }

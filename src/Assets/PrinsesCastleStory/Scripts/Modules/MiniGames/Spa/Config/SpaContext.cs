@@ -67,7 +67,13 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Spa.Config
 
 			// Objective triggers and actions used by the spa steps.
 			mediationBinder.Bind<Trigger2DView>().To<Trigger2DMediator>();
+			mediationBinder.Bind<TriggerButtonView>().To<TriggerButtonMediator>();
 			mediationBinder.Bind<TimerActionView>().To<TimerActionMediator>();
+			mediationBinder.Bind<ButtonActionView>().To<ButtonActionMediator>();
+			mediationBinder.Bind<DropObjectActionView>().To<DropObjectActionMediator>();
+			mediationBinder.Bind<SwipeActionView>().To<SwipeActionMediator>();
+			mediationBinder.Bind<SwipeAnimationActionView>().To<SwipeAnimationActionMediator>();
+			mediationBinder.Bind<ActionListenerView>().To<ActionListenerMediator>();
 			mediationBinder.Bind<BaseObjectiveView>().To<BaseObjectiveMediator>();
 
 			// Spa-specific state view paired with the shared base state mediator subclass.

@@ -16,9 +16,6 @@ public class ChangeParentAction : EventAction
 
     public override event Action<Progress> ActionEvent;
     public override bool ActiveState { get { return m_activeState; } set { m_activeState = value; } }
-    /// <summary>
-    /// m_progress is never assigned here, so this reads a default Progress.
-    /// </summary>
     public override bool IsComplete { get { return m_progress.Percentage >= 100; } }
 
     private void OnEnable()
@@ -39,6 +36,12 @@ public class ChangeParentAction : EventAction
         if(progress.Percentage >= 100)
         {
             gameObject.transform.SetParent(_targetObject.transform);
+
+            m_progress = new Progress(0, 1, 1);
+            if (ActionEvent != null)
+            {
+                ActionEvent(m_progress);
+            }
         }
     }
 

@@ -65,6 +65,8 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
         IEnumerator SwipeCheck() {
             // Set first so a Stop arriving during the check can cancel it.
             _isEnabled = true;
+            // Each check has swipeDelay seconds for its swipe.
+            _counter = 0.0f;
 
             // emit submit progress
             Progress progress = new Progress(0, 1, 0);
@@ -85,6 +87,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
 
                 // Checks again on the next frame.
                 yield return null;
+                _counter += Time.deltaTime;
             }
 
             _isEnabled = false;
@@ -112,7 +115,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
 
                 // Same angle convention as Init, so both can be compared directly.
                 float angle = Mathf.Atan2 (m_swipe.x, m_swipe.y) * Mathf.Rad2Deg;
-                float speed = Mathf.Abs (m_swipe.x * 2 + m_swipe.y * 2);
+                float speed = m_swipe.magnitude;
 
                 // check speed
                 if (speed < _speed) {

@@ -94,6 +94,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
                     onCompleted();
                     _isCompleted = true;
                     _isEnabled = false;
+                    break;
                 }
 
                 yield return null;

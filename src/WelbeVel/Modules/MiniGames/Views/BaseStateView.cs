@@ -19,6 +19,8 @@ namespace WelbeVel.Modules.MiniGames.Views {
 
 		protected bool _isCompleted;
 
+		internal bool IsCompleted { get { return _isCompleted; } }
+
 		internal virtual void Init () {
 			_objectives = new List<ObjectiveData> ();
 		}
@@ -67,8 +69,8 @@ namespace WelbeVel.Modules.MiniGames.Views {
 				_objectives [i] = data;
 			}
 
-			// An empty list also counts as all completed.
-			if (allCompleted) {
+			// An empty list also counts as all completed; a completed state notifies only once.
+			if (allCompleted && !_isCompleted) {
 				NotifyCompleted ();
 			}
 		}
@@ -79,6 +81,8 @@ namespace WelbeVel.Modules.MiniGames.Views {
 			if (!isHardReset && _isCompleted) {
 				return;
 			}
+
+			_isCompleted = false;
 
 			for (int i = 0; i < _objectives.Count; i++) {
 				_objectives [i] = SetObjectiveState (_objectives[i], false);

@@ -1,8 +1,21 @@
-using strange.extensions.mediation.impl;
+using System;
+using WelbeVel.Modules.Common.Views;
 
 namespace WelbeVel.Modules.MiniGames.Views
 {
-	public class EndMiniGameButtonView : View
+	/// <summary>
+	/// Button that reports a click to end the mini-game.
+	/// </summary>
+	public class EndMiniGameButtonView : ButtonView
 	{
+		public event Action OnClick;
+
+		protected override void onClick()
+		{
+			if (OnClick != null)
+			{
+				OnClick();
+			}
+		}
 	}
 }

@@ -9,8 +9,8 @@ using WelbeVel.Modules.PersistantData.Config;
 
 namespace WelbeVel.Modules.MiniGames.Views {
 	/// <summary>
-	/// Shows one mini-game's result, credits gold and experience once the bar animation finishes,
-	/// and asks for a rating every _maxPlays results.
+	/// Shows one mini-game's result, credits gold and experience once the bar animation finishes (at
+	/// once without a bar), and asks for a rating every _maxPlays results.
 	/// </summary>
 	public class MiniGameResultView : strange.extensions.mediation.impl.View {
 
@@ -78,8 +78,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
 		private int _plays;
 
 		/// <summary>
-		/// Must run before onResult, since onResult calls _audioHandler.Play without a null check
-		/// and needs the animation handlers looked up here.
+		/// Must run before onResult, which needs the audio and animation handlers looked up here.
 		/// </summary>
 		internal void Init () {
 			_closeButton.onClick.AddListener (onCloseScreen);
@@ -151,7 +150,9 @@ namespace WelbeVel.Modules.MiniGames.Views {
 			}
 
 			ResetState();
-			_audioHandler.Play ();
+			if (_audioHandler != null) {
+				_audioHandler.Play ();
+			}
 
 			_result = result;
 
@@ -197,6 +198,8 @@ namespace WelbeVel.Modules.MiniGames.Views {
 			if (_barAnimations != null) {
 				// The bar runs a fixed 2 steps, one per text, with the xp and gold lines in mind.
 				_barAnimations.Init (2, _textAnimationTime);
+			} else {
+				onTotalBarAnimationCompleted ();
 			}
 
 		}
@@ -237,8 +240,8 @@ namespace WelbeVel.Modules.MiniGames.Views {
 				return;
 			}
 
-			// Rewards are credited here, after the bar animation ends, not when the result
-			// arrives.
+			// Rewards are credited here, after the bar animation ends (at once without a bar), not
+			// when the result arrives.
 			if (_currency != null) {
 				_currency.AddAmount(_resultGold);
 			}

@@ -233,10 +233,10 @@ public class MiniGameTests
         }
         Touch(soap, "Towel");
         Touch(soap, "Soap");
+        Touch(towel, "Towel");
+        Assert.False(done.activeSelf);
         Touch(brush, "Brush");
         Assert.Same(tray.transform, move.transform.parent);
-        Assert.False(done.activeSelf);
-        Touch(towel, "Towel");
         Assert.True(done.activeSelf);
         Assert.Empty(Engine.Exceptions);
     }

@@ -17,6 +17,8 @@ public static class Program
         Pointer.Click(Host.StartButton.gameObject);
         Host.Run();
         Debug.Log("Scenes loaded: " + string.Join(", ", Engine.LoadedScenes));
+        Debug.Log("Saved horses: " + WelbeVel.HorseBraiding.SaveLoad.Persistance.HorseList.Count
+            + ", tokens: " + WelbeVel.HorseBraiding.SaveLoad.Persistance.GetTokens());
         Debug.Log("Exceptions: " + Engine.Exceptions.Count);
         return Engine.Exceptions.Count == 0 ? 0 : 1;
     }

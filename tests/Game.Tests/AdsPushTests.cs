@@ -96,7 +96,7 @@ public class AdsPushTests
         Assert.Equal(1, AdsHandler.Instance.InterstitialRequests);
         Assert.Equal(1, requested);
 
-        // A bought remove-ads pack, reported to the coin-pack handler as the billing does.
+        // A remove-ads pack paid through the billing, as the IAP context's coin-pack handler hears it.
         CurrencyPack[] packs = Global.CurrencyPacks;
         try
         {
@@ -104,14 +104,11 @@ public class AdsPushTests
             removeAds.SetPackID("remove_ads");
             Engine.Set(removeAds, "_isRemoveAd", true);
             Global.CurrencyPacks = new[] { removeAds };
-            var handler = Child("CoinPacks").AddComponent<CurrencyHandlerView>();
-            var mediator = handler.gameObject.AddComponent<CurrencyHandlerMediator>();
-            var listener = new IAPEventListener();
-            mediator._eventListener = listener;
-            mediator._currency = new Currency("Gold", 0, 999999);
-            mediator.PreRegister();
-            mediator.OnRegister();
-            listener.PurchaseCompleted(new IAPItem("remove_ads", "Remove ads", "", "1"));
+            var handler = new GameObject("CoinPacks");
+            handler.transform.SetParent(Host.Roots["IAP"].transform);
+            handler.AddComponent<CurrencyHandlerView>();
+            Host.Run(1);
+            InAppBilling.ReportPaid("remove_ads");
         }
         finally
         {

@@ -19,19 +19,19 @@ namespace WelbeVel.Modules.Database.Views
 	/// </summary>
 	public class ItemStoreView : BaseView
 	{
-		const string ITEM_BOUGHT = "ITEM_BOUGHT_";
+		internal const string ITEM_BOUGHT = "ITEM_BOUGHT_";
 
-		const string TITLE_BUY_ITEM = "Buy Item";
-		const string TITLE_NO_MONEY = "Not Enough Money";
-		const string QUESTION_BUY_ITEM_FIRST_PART = "Do you want to buy this";
-		const string QUESTION_NO_MONEY = "You don't have enough money to buy this item.";
-		const string BUTTON_YES = "Y";
-		const string BUTTON_NO = "N";
-		const string BUTTON_CLOSE = "X";
+		internal const string TITLE_BUY_ITEM = "Buy Item";
+		internal const string TITLE_NO_MONEY = "Not Enough Money";
+		internal const string QUESTION_BUY_ITEM_FIRST_PART = "Do you want to buy this";
+		internal const string QUESTION_NO_MONEY = "You don't have enough money to buy this item.";
+		internal const string BUTTON_YES = "Y";
+		internal const string BUTTON_NO = "N";
+		internal const string BUTTON_CLOSE = "X";
 
-		const string TITLE_NOT_PASSED_RESTRICTION_LEVEL = "Keep playing to go up level!";
-	    const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART = "Sorry, you have to be in level";
-		const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART = "to get this item";
+		internal const string TITLE_NOT_PASSED_RESTRICTION_LEVEL = "Keep playing to go up level!";
+	    internal const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART = "Sorry, you have to be in level";
+		internal const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART = "to get this item";
 
 		public event Action<string, SortType> OnRequestList;
 		public event Action<NotificationType, NotificationConfiguration> OnNotificiationRequest;

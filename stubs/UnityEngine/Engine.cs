@@ -20,7 +20,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_Resources = new Dictionary<string, Object>();
         static readonly List<string> s_PendingScenes = new List<string>();
         static readonly Dictionary<(Type, string, bool), MethodInfo> s_Methods = new Dictionary<(Type, string, bool), MethodInfo>();
-        static bool s_InStep;
 
         /// <summary>Every scene name requested (LoadLevelAdditive, SceneManager.LoadScene), in order.</summary>
         public static readonly List<string> LoadedScenes = new List<string>();
@@ -42,67 +41,59 @@ namespace UnityEngine
         /// </summary>
         public static void Step(float seconds = 1f / 60f)
         {
-            s_InStep = true;
-            try
+            Time.s_FrameCount++;
+            Time.unscaledDeltaTime = seconds;
+            Time.s_UnscaledTime += seconds;
+            Time.deltaTime = seconds * Time.timeScale;
+            Time.s_Time += Time.deltaTime;
+
+            while (s_PendingScenes.Count > 0)
             {
-                Time.s_FrameCount++;
-                Time.unscaledDeltaTime = seconds;
-                Time.s_UnscaledTime += seconds;
-                Time.deltaTime = seconds * Time.timeScale;
-                Time.s_Time += Time.deltaTime;
-
-                while (s_PendingScenes.Count > 0)
-                {
-                    string scene = s_PendingScenes[0];
-                    s_PendingScenes.RemoveAt(0);
-                    SceneRequested?.Invoke(scene);
-                }
-                RunStarts();
-
-                float frameDelta = Time.deltaTime;
-                Time.deltaTime = Time.fixedDeltaTime;
-                while (Time.s_FixedTime + Time.fixedDeltaTime <= Time.s_Time + 1e-6)
-                {
-                    Time.s_FixedTime += Time.fixedDeltaTime;
-                    SendAll("FixedUpdate");
-                    s_FixedSteps++;
-                    ResumeFixed();
-                }
-                Time.deltaTime = frameDelta;
-
-                SendAll("Update");
-                foreach (Animator animator in FindAll<Animator>())
-                {
-                    if (animator.enabled)
-                    {
-                        animator.m_NormalizedTime += animator.speed * Time.deltaTime;
-                    }
-                }
-                RunInvokes();
-                ResumeCoroutines();
-                SendAll("LateUpdate");
-                SendAll("OnGUI");
-
-                for (int i = s_TimedDestroy.Count - 1; i >= 0; i--)
-                {
-                    if (s_TimedDestroy[i].Value <= Time.s_Time)
-                    {
-                        s_PendingDestroy.Add(s_TimedDestroy[i].Key);
-                        s_TimedDestroy.RemoveAt(i);
-                    }
-                }
-                while (s_PendingDestroy.Count > 0)
-                {
-                    Object obj = s_PendingDestroy[0];
-                    s_PendingDestroy.RemoveAt(0);
-                    DestroyNow(obj);
-                }
-                Input.EndFrame();
+                string scene = s_PendingScenes[0];
+                s_PendingScenes.RemoveAt(0);
+                SceneRequested?.Invoke(scene);
             }
-            finally
+            RunStarts();
+
+            float frameDelta = Time.deltaTime;
+            Time.deltaTime = Time.fixedDeltaTime;
+            while (Time.s_FixedTime + Time.fixedDeltaTime <= Time.s_Time + 1e-6)
             {
-                s_InStep = false;
+                Time.s_FixedTime += Time.fixedDeltaTime;
+                SendAll("FixedUpdate");
+                s_FixedSteps++;
+                ResumeFixed();
             }
+            Time.deltaTime = frameDelta;
+
+            SendAll("Update");
+            foreach (Animator animator in FindAll<Animator>())
+            {
+                if (animator.enabled)
+                {
+                    animator.m_NormalizedTime += animator.speed * Time.deltaTime;
+                }
+            }
+            RunInvokes();
+            ResumeCoroutines();
+            SendAll("LateUpdate");
+            SendAll("OnGUI");
+
+            for (int i = s_TimedDestroy.Count - 1; i >= 0; i--)
+            {
+                if (s_TimedDestroy[i].Value <= Time.s_Time)
+                {
+                    s_PendingDestroy.Add(s_TimedDestroy[i].Key);
+                    s_TimedDestroy.RemoveAt(i);
+                }
+            }
+            while (s_PendingDestroy.Count > 0)
+            {
+                Object obj = s_PendingDestroy[0];
+                s_PendingDestroy.RemoveAt(0);
+                DestroyNow(obj);
+            }
+            Input.EndFrame();
             FrameEnded?.Invoke();
         }
 
@@ -412,16 +403,10 @@ namespace UnityEngine
             {
                 s_TimedDestroy.Add(new KeyValuePair<Object, double>(obj, Time.s_Time + delay));
             }
-            else if (s_InStep)
+            else if (!s_PendingDestroy.Contains(obj))
             {
-                if (!s_PendingDestroy.Contains(obj))
-                {
-                    s_PendingDestroy.Add(obj);
-                }
-            }
-            else
-            {
-                DestroyNow(obj);
+                // As in the engine, at the end of this frame, or of the next Step outside one.
+                s_PendingDestroy.Add(obj);
             }
         }
 

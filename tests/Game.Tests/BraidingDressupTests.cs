@@ -130,6 +130,7 @@ public class BraidingDressupTests
         var backObject = Child("Back", scene);
         var back = backObject.AddComponent<Button>();
         girl._reload = backObject.AddComponent<ReloadMainView>();
+        girl._destroy = scene.AddComponent<DestroyObject>();
         back.onClick.AddListener(girl.Save);
         scene.SetActive(true);
         Host.Run(2);
@@ -178,7 +179,7 @@ public class BraidingDressupTests
         d.catagories[1].ShowItem(1);
 
         Pointer.Click(d.back.gameObject);
-        Object.Destroy(d.girl.gameObject);
+        Host.Run(1);
         var girlData = typeof(Persistance).GetField("_girlData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
         girlData.SetValue(null, new GirlData());
         var again = Dressup();
@@ -201,6 +202,7 @@ public class BraidingDressupTests
         Host.Run(2);
 
         Assert.Equal(1, reloads);
+        Assert.True(d.girl == null);
         Assert.True(File.Exists(Path.Combine(TestGame.SaveFolder, "GirlSave.dat")));
         Assert.Empty(Engine.Exceptions);
     }

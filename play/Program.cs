@@ -20,6 +20,8 @@ public static class Program
         Debug.Log("Saved horses: " + WelbeVel.HorseBraiding.SaveLoad.Persistance.HorseList.Count
             + ", tokens: " + WelbeVel.HorseBraiding.SaveLoad.Persistance.GetTokens());
         Debug.Log("Exceptions: " + Engine.Exceptions.Count);
+        // The engine writes the player prefs when the game quits.
+        PlayerPrefs.Save();
         return Engine.Exceptions.Count == 0 ? 0 : 1;
     }
 }

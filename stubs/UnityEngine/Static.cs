@@ -1,7 +1,8 @@
-// Stand-in for the Unity engine's static services: Time, Debug, Application, SystemInfo, PlayerPrefs (in memory), Input, GUILayout.
+// Stand-in for the Unity engine's static services: Time, Debug, Application, SystemInfo, PlayerPrefs (kept in a file in the save folder), Input, GUILayout.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -83,6 +84,7 @@ namespace UnityEngine
             {
                 Directory.CreateDirectory(value);
                 s_PersistentDataPath = value;
+                PlayerPrefs.s_Loaded = false;
             }
         }
 
@@ -104,29 +106,74 @@ namespace UnityEngine
         public static string deviceUniqueIdentifier { get { return "00000000-0000-0000-0000-000000000001"; } }
     }
 
-    // In memory; Engine.Reset clears it.
+    // Kept in PlayerPrefs.json in Application.persistentDataPath: read on first use after that path
+    // is set, written by Save (and by the host when it quits). Engine.Reset clears the values.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
+        const string FileName = "PlayerPrefs.json";
+        static Dictionary<string, object> s_Values = new Dictionary<string, object>();
+        internal static bool s_Loaded;
+
+        // What the file holds, by value type.
+        sealed class Stored
+        {
+            public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
+            public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
+            public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
+        }
+
+        static Dictionary<string, object> Values
+        {
+            get
+            {
+                if (!s_Loaded)
+                {
+                    s_Loaded = true;
+                    s_Values = new Dictionary<string, object>();
+                    string file = Path.Combine(Application.persistentDataPath, FileName);
+                    if (File.Exists(file))
+                    {
+                        Stored stored = JsonSerializer.Deserialize<Stored>(File.ReadAllText(file));
+                        foreach (var pair in stored.Ints) s_Values[pair.Key] = pair.Value;
+                        foreach (var pair in stored.Floats) s_Values[pair.Key] = pair.Value;
+                        foreach (var pair in stored.Strings) s_Values[pair.Key] = pair.Value;
+                    }
+                }
+                return s_Values;
+            }
+        }
 
         static T Get<T>(string key, T defaultValue)
         {
             object value;
-            return s_Values.TryGetValue(key, out value) && value is T typed ? typed : defaultValue;
+            return Values.TryGetValue(key, out value) && value is T typed ? typed : defaultValue;
         }
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
         public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
-        public static void SetInt(string key, int value) { s_Values[key] = value; }
-        public static void SetFloat(string key, float value) { s_Values[key] = value; }
-        public static void SetString(string key, string value) { s_Values[key] = value; }
-        public static bool HasKey(string key) { return s_Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { s_Values.Remove(key); }
-        public static void DeleteAll() { s_Values.Clear(); }
+        public static void SetInt(string key, int value) { Values[key] = value; }
+        public static void SetFloat(string key, float value) { Values[key] = value; }
+        public static void SetString(string key, string value) { Values[key] = value; }
+        public static bool HasKey(string key) { return Values.ContainsKey(key); }
+        public static void DeleteKey(string key) { Values.Remove(key); }
+
+        public static void DeleteAll()
+        {
+            s_Values = new Dictionary<string, object>();
+            s_Loaded = true;
+        }
 
         public static void Save()
         {
+            Stored stored = new Stored();
+            foreach (var pair in Values)
+            {
+                if (pair.Value is int i) stored.Ints[pair.Key] = i;
+                else if (pair.Value is float f) stored.Floats[pair.Key] = f;
+                else stored.Strings[pair.Key] = (string)pair.Value;
+            }
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, FileName), JsonSerializer.Serialize(stored));
         }
     }
 

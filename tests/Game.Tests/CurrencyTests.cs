@@ -40,11 +40,9 @@ public class CurrencyTests
         debug.SubtractCurrency();
         Assert.Equal(999699, add._currency.Amount);
 
-        // The next run: a fresh engine that keeps only what the player prefs hold.
-        string key = Currency.KeyPrefix + add._currency.Name;
-        int kept = PlayerPrefs.GetInt(key);
-        TestGame.Clean();
-        PlayerPrefs.SetInt(key, kept);
+        // The next run: a fresh engine on the same save folder, whose player prefs file is read again.
+        Engine.Reset();
+        Assert.False(PlayerPrefs.HasKey(Currency.KeyPrefix + add._currency.Name));
         Host.Start(TestGame.SaveFolder);
         Host.Run();
         UnityEngine.EventSystems.Pointer.Click(Host.StartButton.gameObject);

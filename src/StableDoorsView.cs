@@ -65,6 +65,7 @@ public class StableDoorsView : BaseView
             throw new NullReferenceException("horse");
 
         door.SetID(id);
+        door.SetDoorSprite(HorseSpriteFactory.LoadSprite(HorseFactory.GetHorseConfiguration(baseHorse).DoorImageID));
         door.OnClick += DoorClicked;
         stable.SetStableDoor(door);
         // Without a parent, both objects stay at the scene root and the mane is never placed under

@@ -37,9 +37,6 @@ public class StableTests
 
     static Scene StartStable()
     {
-        // The save file may lie beside the save folder, out of TestGame.Clean's reach.
-        TestGame.Clean();
-        Persistance.DeleteSave();
         TestGame.StartToMenu();
         GameObject menu = Host.Roots["MainMenu"];
         var scene = new Scene();
@@ -59,7 +56,9 @@ public class StableTests
         Engine.Set(horse, "_nameText", Child(horseObj, "Name").AddComponent<InputField>());
         Engine.Set(stable, "m_horsePrefab", horse);
         GameObject doorObj = Child(stall, "Door");
-        Engine.Set(doorObj.AddComponent<StableDoor>(), "_button", doorObj.AddComponent<Button>());
+        StableDoor door = doorObj.AddComponent<StableDoor>();
+        Engine.Set(door, "_button", doorObj.AddComponent<Button>());
+        Engine.Set(door, "_image", doorObj.AddComponent<Image>());
 
         GameObject mane = Engine.Prefab("Mane");
         Engine.Set(mane.AddComponent<Mane>(), "_maneImages", new[] { Child(mane, "Hair").AddComponent<Image>() });
@@ -133,6 +132,7 @@ public class StableTests
                 Assert.True(image.enabled, part);
                 Assert.Equal(part + i, image.sprite.name);
             }
+            Assert.Equal("Door" + i, stalls[i].GetComponentInChildren<StableDoor>().GetComponent<Image>().sprite.name);
         }
         Assert.Empty(Engine.Exceptions);
     }

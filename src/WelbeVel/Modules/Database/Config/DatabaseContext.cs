@@ -193,8 +193,8 @@ namespace WelbeVel.Modules.Database.Config
 
 			HorseFactory.Instantiation(_horseConfigurationRepository);
 
-			// Each configuration adds four image IDs, for head and body markings and head and body
-			// spots, all pointing into the same markings atlas.
+			// Each configuration adds five image IDs, for head and body markings, head and body
+			// spots and the stall door, all pointing into the same markings atlas.
 			foreach(HorseConfiguration configuration in horseconfigurations)
 			{
 				SpriteLocation spriteLocation = new SpriteLocation();
@@ -220,6 +220,12 @@ namespace WelbeVel.Modules.Database.Config
 				spriteLocation4.SetSpriteName(configuration.SpotsBodyImageID);
 				
 				_imageIDContext.Add(configuration.SpotsBodyImageID, spriteLocation4);
+				
+				SpriteLocation doorLocation = new SpriteLocation();
+				doorLocation.SetAtlasName(configuration.MarkingsAtlas);
+				doorLocation.SetSpriteName(configuration.DoorImageID);
+				
+				_imageIDContext.Add(configuration.DoorImageID, doorLocation);
 			}
 			
 			// Sets the filled context back on the repository, so the repository uses the entries

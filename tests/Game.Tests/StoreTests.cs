@@ -117,6 +117,7 @@ public class StoreTests
 
         Assert.True(buy.activeSelf);
         Assert.Equal("Do you want to buy this Rose Soap for 20 Gold?", Label(buy, "Question"));
+        Assert.Equal(new[] { "Y", "N" }, new[] { Label(buy, "Yes"), Label(buy, "No") });
         Pointer.Click(buy.transform.GetComponentsInChildren<Button>().First(b => b.name == "Yes").gameObject);
 
         Assert.False(buy.activeSelf);

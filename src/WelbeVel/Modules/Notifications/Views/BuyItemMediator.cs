@@ -56,6 +56,10 @@ namespace WelbeVel.Modules.Notifications.Views {
 				}
 			}
 
+			if (_isEnabled) {
+				_view.Show (notificationType);
+			}
+
 			SetTitleLabel (title);
 			SetQuestionLabel (question);
 
@@ -73,10 +77,6 @@ namespace WelbeVel.Modules.Notifications.Views {
 			if (close != NotificationConfiguration.NOTSETVALUE) {
 
 				SetCloseButtonLabel (close);
-			}
-
-			if (_isEnabled) {
-				_view.Show (notificationType);
 			}
 		}
 

@@ -125,6 +125,17 @@ public class StoreTests
         Assert.True(Bought("SpaSoap"));
         Assert.True(row.IsBought);
         Assert.False(Bought("SpaTowel"));
+
+        // The store's close button hides it.
+        var close = Child(store.transform, "CloseButton");
+        close.SetActive(false);
+        Engine.Set(close.AddComponent<HideBoutiqueView>(), "_hideButton", close.AddComponent<Button>());
+        close.SetActive(true);
+        Assert.True(store.GetComponent<CanvasGroup>().blocksRaycasts);
+        Pointer.Click(close);
+        Host.Run(70);
+        Assert.False(store.GetComponent<CanvasGroup>().blocksRaycasts);
+        Assert.Equal(0f, store.GetComponent<CanvasGroup>().alpha);
         Assert.Empty(Engine.Exceptions);
     }
 

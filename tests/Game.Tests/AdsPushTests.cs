@@ -9,8 +9,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using WelbeVel.Adverts.RewardAds;
 using WelbeVel.HorseBraiding.SaveLoad;
-using WelbeVel.Modules.Common;
-using WelbeVel.Modules.IAP.Config;
 using WelbeVel.Modules.IAP.Services;
 using WelbeVel.Modules.IAP.Views;
 using WelbeVel.Modules.PersistantData.Config;
@@ -96,24 +94,12 @@ public class AdsPushTests
         Assert.Equal(1, AdsHandler.Instance.InterstitialRequests);
         Assert.Equal(1, requested);
 
-        // A remove-ads pack paid through the billing, as the IAP context's coin-pack handler hears it.
-        CurrencyPack[] packs = Global.CurrencyPacks;
-        try
-        {
-            var removeAds = new CurrencyPack();
-            removeAds.SetPackID("remove_ads");
-            Engine.Set(removeAds, "_isRemoveAd", true);
-            Global.CurrencyPacks = new[] { removeAds };
-            var handler = new GameObject("CoinPacks");
-            handler.transform.SetParent(Host.Roots["IAP"].transform);
-            handler.AddComponent<CurrencyHandlerView>();
-            Host.Run(1);
-            InAppBilling.ReportPaid("remove_ads");
-        }
-        finally
-        {
-            Global.CurrencyPacks = packs;
-        }
+        // The shipped remove-ads pack paid through the billing, as the IAP context's coin-pack handler hears it.
+        var handler = new GameObject("CoinPacks");
+        handler.transform.SetParent(Host.Roots["IAP"].transform);
+        handler.AddComponent<CurrencyHandlerView>();
+        Host.Run(1);
+        InAppBilling.ReportPaid("remove_ads");
 
         Assert.True(WelbeVelSystem.IsAdRemovalBought);
         Assert.Equal(1, PlayerPrefs.GetInt("AdRemoval_Key"));

@@ -14,7 +14,8 @@ namespace WelbeVel.Modules.Common
 		{
 			Pack("coins_small", 100),
 			Pack("coins_medium", 500),
-			Pack("coins_large", 1200)
+			Pack("coins_large", 1200),
+			Pack("remove_ads", 0, true)
 		};
 
 		public static bool AnalyticsModuleEnabled = false;
@@ -31,11 +32,12 @@ namespace WelbeVel.Modules.Common
 			return _miniGames[name];
 		}
 
-		private static CurrencyPack Pack(string packID, int amount)
+		private static CurrencyPack Pack(string packID, int amount, bool isRemoveAd = false)
 		{
 			CurrencyPack pack = new CurrencyPack();
 			pack.SetPackID(packID);
 			pack.SetAmount(amount);
+			pack.SetIsRemoveAd(isRemoveAd);
 			return pack;
 		}
 

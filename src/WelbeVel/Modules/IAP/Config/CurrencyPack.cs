@@ -55,5 +55,10 @@ namespace WelbeVel.Modules.IAP.Config
 		{
 			_amount = amount;
 		}
+
+		public void SetIsRemoveAd(bool isRemoveAd)
+		{
+			_isRemoveAd = isRemoveAd;
+		}
 	}
 }

@@ -186,9 +186,9 @@ public class AnimationToolTests
     public void TestColourTintsFromTheColourCodeOfItsId()
     {
         TestGame.Start();
-        TestColour colour = Build<TestColour>("Colour", ("ColourID", "Body3"));
+        TestColour colour = Build<TestColour>("Colour");
 
-        ColorUtility.TryParseHtmlString("#8b5a2b", out Color expected);
+        ColorUtility.TryParseHtmlString("#c8a27a", out Color expected);
         Assert.Equal(expected, colour.GetComponent<Image>().color);
         Assert.Empty(Engine.Exceptions);
     }

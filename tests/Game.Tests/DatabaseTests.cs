@@ -53,7 +53,7 @@ public class DatabaseTests
         HorseConfiguration luna = view.Horses.Get("1");
         Assert.Equal("Luna", luna.HorseName);
         Assert.Equal("8b5a2b", luna.BodyColor);
-        Assert.Equal(9, view.ColorCodes.GetAll().Length);
+        Assert.Equal(10, view.ColorCodes.GetAll().Length);
         Assert.Contains(view.ColorCodes.GetAll(), c => c.ColorID == "Body3" && c.HexValue == "8b5a2b");
         Assert.Equal(3, view.MiniGames.Get("Spa").MiniGameOptions.Length);
         Assert.Empty(Engine.Exceptions);

@@ -32,7 +32,7 @@ public class ActionGroup : EventAction
     {
         get
         {
-            // Throws if read before any progress was submitted.
+            // Before any progress was submitted the percentage is 0, so the group is not complete.
             return m_progress.Percentage >= 100;
         }
     }

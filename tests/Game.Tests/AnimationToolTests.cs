@@ -109,7 +109,8 @@ public class AnimationToolTests
             last = now;
         }
         animation.OnStarted += () => starts++;
-        animation.OnCompleted += () => { Track(); ends++; };
+        List<int> turns = new List<int>();
+        animation.OnCompleted += () => { Track(); turns.Add(last); ends++; };
 
         animation.StartAnimation(1f);
         for (int frame = 0; frame < 610; frame++)
@@ -126,6 +127,8 @@ public class AnimationToolTests
             Assert.InRange(moves[pass].Count, 39, 40);
             Assert.All(moves[pass], m => Assert.Equal(pingPong && pass == 1 ? -1 : 1, m));
         }
+        // A ping-pong pass turns on the sprite at its own end, not on one from the other end.
+        if (pingPong) Assert.Equal(new[] { 39, 0, 39 }, turns);
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -35,7 +35,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
             base.Awake();
 
             _spriteSheet = new SpriteSheet();
-            // An empty _sheet divides by zero on the next line.
+            // An empty _sheet gives an infinite share, so no step is ever taken.
             if (_spriteSheet != null) _spriteSheet.SetSheet(_sheet);
 
             // Share of progress per sprite; with 3 sprites, 100 / 3 = 33.3, so _frac is 0.333.
@@ -91,8 +91,9 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
                 _counter++;
 
                 // The first threshold only arms the counter, so the starting sprite stays shown
-                // for one share.
-                if (_counter > 1)
+                // for one share. A ping-pong pass stops on its last sprite: a step past it would
+                // show the sprite from the other end at the turn.
+                if (_counter > 1 && !(_pingPong && _counter > _sheet.Length))
                 {
                     if (_pingPongState == PingPongState.Ping)
                         GetNextSprite();

@@ -37,7 +37,7 @@ namespace UnityEngine
         /// One frame: time advances (deltaTime = seconds * timeScale); requested scenes are raised;
         /// pending Starts; FixedUpdate (every fixedDeltaTime of game time, then WaitForFixedUpdate
         /// coroutines); Update; Invoke/InvokeRepeating; coroutines; LateUpdate; OnGUI; then objects
-        /// destroyed during the frame go, key presses clear, and FrameEnded is raised.
+        /// destroyed since the last Step go, key presses clear, and FrameEnded is raised.
         /// </summary>
         public static void Step(float seconds = 1f / 60f)
         {

@@ -49,20 +49,6 @@ namespace WelbeVel.Modules.Notifications.Views {
 
 		}
 
-		/// <summary>
-		/// For the dialogs with only a close button: shows the dialog if it is of that type, then
-		/// fills the labels from the configuration (a button's label is found only while it is shown).
-		/// </summary>
-		protected virtual void onShowWithConfiguration (NotificationType notificationType, NotificationConfiguration configuration) {
-			onShow (notificationType);
-			SetTitleLabel (configuration.TitleLabel);
-			SetQuestionLabel (configuration.QuestionLabel);
-
-			if (configuration.CloseButtonLabel != NotificationConfiguration.NOTSETVALUE) {
-				SetCloseButtonLabel (configuration.CloseButtonLabel);
-			}
-		}
-
 		protected virtual void onHide(NotificationType notificationType) {
 			_view.Hide (notificationType);
 		}

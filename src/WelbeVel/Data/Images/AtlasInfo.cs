@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using WelbeVel.Data.Common;
 
 namespace WelbeVel.Data.Images
@@ -20,41 +19,12 @@ namespace WelbeVel.Data.Images
 	}
 
 	/// <summary>
-	/// The atlases by name. An unknown name gives null.
+	/// The atlases, by name.
 	/// </summary>
-	public class AtlasInfoContext : Context
+	public class AtlasInfoContext : NamedContext<IAtlasInfo>
 	{
-		readonly List<IAtlasInfo> _atlases = new List<IAtlasInfo>();
-
-		public AtlasInfoContext(IAtlasInfoFactory factory)
+		public AtlasInfoContext(IAtlasInfoFactory factory) : base(atlas => atlas.Name)
 		{
-		}
-
-		public override void Add(object item)
-		{
-			base.Add(item);
-			_atlases.Add((IAtlasInfo)item);
-		}
-
-		public override void Delete(object item)
-		{
-			base.Delete(item);
-			_atlases.Remove((IAtlasInfo)item);
-		}
-
-		public override object Get(string name)
-		{
-			return _atlases.Find(a => a.Name == name);
-		}
-
-		public override void DeleteAll()
-		{
-			_atlases.Clear();
-		}
-
-		public override object[] GetAll()
-		{
-			return _atlases.ToArray();
 		}
 	}
 

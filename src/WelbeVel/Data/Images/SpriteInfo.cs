@@ -41,50 +41,20 @@ namespace WelbeVel.Data.Images
 	}
 
 	/// <summary>
-	/// The sprites of one atlas by name. An unknown name gives null; with equal names the first
-	/// wins.
+	/// The sprites of one atlas, by name.
 	/// </summary>
-	public class SpriteInfoContext : Context
+	public class SpriteInfoContext : NamedContext<ISpriteInfo>
 	{
-		readonly List<ISpriteInfo> _sprites = new List<ISpriteInfo>();
-
-		public SpriteInfoContext(ISpriteInfoFactory factory)
+		public SpriteInfoContext(ISpriteInfoFactory factory) : base(sprite => sprite.Name)
 		{
 		}
 
-		public SpriteInfoContext(ISpriteInfoFactory factory, List<SPSpriteInfo> sprites)
+		public SpriteInfoContext(ISpriteInfoFactory factory, List<SPSpriteInfo> sprites) : this(factory)
 		{
 			foreach (var sprite in sprites)
 			{
-				_sprites.Add(factory.GetSpriteInfo(sprite));
+				Add(factory.GetSpriteInfo(sprite));
 			}
-		}
-
-		public override void Add(object item)
-		{
-			base.Add(item);
-			_sprites.Add((ISpriteInfo)item);
-		}
-
-		public override void Delete(object item)
-		{
-			base.Delete(item);
-			_sprites.Remove((ISpriteInfo)item);
-		}
-
-		public override object Get(string name)
-		{
-			return _sprites.Find(s => s.Name == name);
-		}
-
-		public override void DeleteAll()
-		{
-			_sprites.Clear();
-		}
-
-		public override object[] GetAll()
-		{
-			return _sprites.ToArray();
 		}
 	}
 

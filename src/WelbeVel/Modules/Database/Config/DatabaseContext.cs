@@ -197,14 +197,35 @@ namespace WelbeVel.Modules.Database.Config
 			// spots and the stall door, all pointing into the same markings atlas.
 			foreach(HorseConfiguration configuration in horseconfigurations)
 			{
-				foreach(string imageID in new string[] { configuration.MarkingsHeadImageID, configuration.MarkingsBodyImageID, configuration.SpotsHeadImageID, configuration.SpotsBodyImageID, configuration.DoorImageID })
-				{
-					SpriteLocation spriteLocation = new SpriteLocation();
-					spriteLocation.SetAtlasName(configuration.MarkingsAtlas);
-					spriteLocation.SetSpriteName(imageID);
-					
-					_imageIDContext.Add(imageID, spriteLocation);
-				}
+				SpriteLocation spriteLocation = new SpriteLocation();
+				spriteLocation.SetAtlasName(configuration.MarkingsAtlas);
+				spriteLocation.SetSpriteName(configuration.MarkingsHeadImageID);
+				
+				_imageIDContext.Add(configuration.MarkingsHeadImageID, spriteLocation);
+				
+				SpriteLocation spriteLocation2 = new SpriteLocation();
+				spriteLocation2.SetAtlasName(configuration.MarkingsAtlas);
+				spriteLocation2.SetSpriteName(configuration.MarkingsBodyImageID);
+				
+				_imageIDContext.Add(configuration.MarkingsBodyImageID, spriteLocation2);
+				
+				SpriteLocation spriteLocation3 = new SpriteLocation();
+				spriteLocation3.SetAtlasName(configuration.MarkingsAtlas);
+				spriteLocation3.SetSpriteName(configuration.SpotsHeadImageID);
+				
+				_imageIDContext.Add(configuration.SpotsHeadImageID, spriteLocation3);
+				
+				SpriteLocation spriteLocation4 = new SpriteLocation();
+				spriteLocation4.SetAtlasName(configuration.MarkingsAtlas);
+				spriteLocation4.SetSpriteName(configuration.SpotsBodyImageID);
+				
+				_imageIDContext.Add(configuration.SpotsBodyImageID, spriteLocation4);
+				
+				SpriteLocation doorLocation = new SpriteLocation();
+				doorLocation.SetAtlasName(configuration.MarkingsAtlas);
+				doorLocation.SetSpriteName(configuration.DoorImageID);
+				
+				_imageIDContext.Add(configuration.DoorImageID, doorLocation);
 			}
 			
 			// Sets the filled context back on the repository, so the repository uses the entries

@@ -133,6 +133,31 @@ public class AnimationToolTests
     }
 
     [Fact]
+    public void SpriteSheetThatDoesNotLoopStepsAgainWhenStartedAfterARun()
+    {
+        TestGame.Clean();
+        Sprite[] sheet = Enumerable.Range(0, 4).Select(i => new Sprite()).ToArray();
+        AnimateSpriteSheet animation = Build<AnimateSpriteSheet>("Sheet", ("_sheet", sheet));
+        Image image = animation.GetComponent<Image>();
+        int[] changes = new int[2];
+
+        for (int run = 0; run < 2; run++)
+        {
+            animation.StartAnimation(1f);
+            for (int frame = 0; frame < 80; frame++)
+            {
+                Sprite before = image.sprite;
+                Engine.Step();
+                if (image.sprite != before) changes[run]++;
+            }
+        }
+
+        Assert.InRange(changes[0], 3, 4);
+        Assert.Equal(changes[0], changes[1]);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void EffectComponentsKeepTheirOwnStateAcrossEnables()
     {
         TestGame.Clean();

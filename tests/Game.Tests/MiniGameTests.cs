@@ -1,4 +1,5 @@
 using Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common;
+using Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Spa.Config;
 using Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Spa.Views;
 using Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views;
 using strange.extensions.context.impl;
@@ -198,6 +199,38 @@ public class MiniGameTests
         Assert.False(done.activeSelf);
         Engine.Steps(40);
         Assert.True(done.activeSelf);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ResettingTheStateStopsARunningTimerAndSwipeCheck()
+    {
+        GameObject root = StartSpa();
+        SpaStateView state = State(root, out _);
+        GameObject timer = TimerObjective(state, 1f);
+        GameObject swipe = Child(state.gameObject, "Swipe");
+        swipe.AddComponent<Trigger2DView>().Helper = swipe.AddComponent<BaseTriggerHelper>();
+        swipe.AddComponent<SwipeActionView>();
+        swipe.AddComponent<BaseObjectiveView>();
+        state.gameObject.SetActive(true);
+        int timed = 0, swiped = 0;
+        timer.GetComponent<BaseObjectiveView>().OnCompleted += o => timed++;
+        swipe.GetComponent<BaseObjectiveView>().OnCompleted += o => swiped++;
+
+        Contact(timer, true);
+        Contact(swipe, true);
+        Engine.Steps(30);
+        root.GetComponent<SpaRoot>().context.injectionBinder.GetInstance<ResetStateSignal>().Dispatch(true);
+
+        // The stopped check misses a swipe, and the timer counts once from the next contact.
+        Input.SetTouch(new Touch { deltaPosition = new Vector2(20f, 0f) });
+        Engine.Step();
+        Input.ClearTouches();
+        Contact(timer, false);
+        Contact(timer, true);
+        Engine.Steps(70);
+        Assert.Equal(0, swiped);
+        Assert.Equal(1, timed);
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -45,7 +45,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
             base.ResetAction();
 
             _counter = 0.0f;
-            _isEnabled = false;
+            Stop();
         }
 
         public override void Act (TriggerState state)
@@ -122,8 +122,8 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
                     return false;
                 }
 
-                // check angle
-                if (angle < m_desiredAngle + _offset && angle > m_desiredAngle - _offset) {
+                // check angle, the short way round, so a desired angle near 180 accepts both sides
+                if (Mathf.Abs(Mathf.DeltaAngle(m_desiredAngle, angle)) < _offset) {
                     return true;
                 }
             }

@@ -28,6 +28,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
         bool _isEnabled;
         float m_swipe;
         AnimatorStateInfo m_stateInfo;
+        Coroutine m_swipeCheck;
 
         /// METHODS
         internal void Init() {
@@ -41,6 +42,11 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
         public override void ResetAction () {
             base.ResetAction();
 
+            // A running check stops, and the animation freezes as when the finger lifts.
+            if (m_swipeCheck != null) {
+                StopCoroutine(m_swipeCheck);
+                _anim.speed = 0.0f;
+            }
             _isEnabled = false;
         }
 
@@ -50,7 +56,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
 
             // The _isEnabled check keeps a second Start from running two checks at once.
             if (state == TriggerState.Start && !_isEnabled) {
-                StartCoroutine(SwipeCheck());
+                m_swipeCheck = StartCoroutine(SwipeCheck());
             }
         }
 
@@ -72,9 +78,8 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
                         m_swipe = Mathf.Abs(Input.GetTouch(0).deltaPosition.y);
                         break;
                     case Direction.Multidirectional:
-                        // Signed components are summed before Abs, so opposite x and y movement
-                        // can cancel out.
-                        m_swipe = Mathf.Abs(Input.GetTouch(0).deltaPosition.y + Input.GetTouch(0).deltaPosition.x);
+                        // The length of the movement, so opposite x and y movement does not cancel out.
+                        m_swipe = Input.GetTouch(0).deltaPosition.magnitude;
                         break;
                 }
                 // Scaled by frame time, e.g. 40 px * 0.5 * 0.016 s = 0.32, then clamped to

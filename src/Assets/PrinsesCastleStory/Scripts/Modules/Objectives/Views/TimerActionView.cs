@@ -28,7 +28,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
             base.ResetAction();
 
             _counter = 0.0f;
-            _isEnabled = false;
+            Stop();
         }
 
         public override void Act (TriggerState state)

@@ -12,8 +12,9 @@ public class BackgroundActivation : MonoBehaviour
 
     void OnEnable()
     {
-        // Each enable adds another handler, but only OnDestroy removes one, so duplicates can
-        // build up.
+        // Only OnDestroy removes the handler, so it is taken off first, and repeated enables keep
+        // one.
+        _background.BackgroundSelected -= SetState;
         _background.BackgroundSelected += SetState;
     }
 

@@ -92,12 +92,14 @@ public class BaseAnimation : MonoBehaviour, IAnimation {
     /// </summary>
     IEnumerator Animate() {
         float counter = 0f;
+        // The first pass counts the frame it starts in, later passes the time their wait took.
+        float start = Time.time - Time.deltaTime;
 
         _isAnimating = true;
         onStarted();
 
         while (_isAnimating) {
-            counter += Time.deltaTime;
+            counter = Time.time - start;
 
             // With an animation time of zero this divides by zero; for a time of 2 and a frame of
             // 0.5 the progress is 0.25.
@@ -107,8 +109,7 @@ public class BaseAnimation : MonoBehaviour, IAnimation {
             // onCompleted.
             if (counter >= _animatationTime) _isAnimating = false;
 
-            // A custom update time of 0 waits about one frame; larger values skip frames but
-            // counter still only adds one frame's deltaTime per pass.
+            // A custom update time of 0 waits about one frame; larger values skip frames.
             yield return new WaitForSeconds(_animateUpdateTime);
 
             UpdateValues();

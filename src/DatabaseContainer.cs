@@ -294,8 +294,8 @@ public class DatabaseContainer : ScriptableObject
 	{
 		_dataType = dataType;
 
-		// Every change of data type recreates the factory, wrapper, modifier and path converter,
-		// and spawns a new prefab instance.
+		// Every change of data type recreates the factory, wrapper, modifier and path converter;
+		// the prefab instance is spawned once.
 		Instantiation();
 	}
 
@@ -310,9 +310,12 @@ public class DatabaseContainer : ScriptableObject
 		_modifiable = new DataModifiable(_wrapper);
 
 		// The prefab needs an EmptyMonoBehaviour component, or _monoBehaviour ends up null and the
-		// converter gets nothing to run its coroutine on.
-		var instance = Instantiate(_prefab);
-		_monoBehaviour = instance.GetComponent<EmptyMonoBehaviour>();
+		// converter gets nothing to run its coroutine on. One instance serves every conversion.
+		if (_monoBehaviour == null)
+		{
+			var instance = Instantiate(_prefab);
+			_monoBehaviour = instance.GetComponent<EmptyMonoBehaviour>();
+		}
 		_convertPath = new ConvertStreamAssetsPath(_fileNameWithExtention, _fileNameWithoutExtention, _monoBehaviour, true);
        
 		// The handler is detached in OnDisable; a converter built by an earlier call to this

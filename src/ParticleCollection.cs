@@ -129,11 +129,10 @@ public class Randomize
     /// <returns></returns>
     public float ReturnRandomValue()
     {
-        // Without keeping in range the result is drawn again between min and this first draw, so
-        // it leans toward min.
+        // Without keeping in range the result is drawn between min and max.
         var random = UnityEngine.Random.Range(_randomMin, _randomMax);
         float min = _randomMin;
-        float max = random;
+        float max = _randomMax;
         float value = 0;
 
         //stick to given factor
@@ -184,6 +183,8 @@ public class ParticleData
     public void OverrideDuration(float duration)
     {
         _duration = duration;
+        // Entries with no particle system are skipped, as in Play.
+        if (_particleSystem == null) return;
         var main = _particleSystem.main;
         main.duration = _duration;
     }
@@ -195,6 +196,7 @@ public class ParticleData
     public void OverrideDelay(float delay)
     {
         _startDelay = delay;
+        if (_particleSystem == null) return;
         _particleSystem.startDelay = _startDelay;
     }
 

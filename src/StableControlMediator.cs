@@ -17,6 +17,12 @@ public class StableControlMediator : Mediator
 		_reloadMainMenuSignal.AddListener(Reload);
 	}
 
+	public override void OnRemove()
+	{
+		_submitResultSignal.RemoveListener(InitHorses);
+		_reloadMainMenuSignal.RemoveListener(Reload);
+	}
+
 	public void InitHorses()
     {
 		foreach(Horse horse in Persistance.HorseList)

@@ -83,6 +83,7 @@ public class StableDoorsView : BaseView
     internal void RemoveStable(IStable stable)
     {
         if (stable == null) throw new ArgumentNullException("stable");
+        stable.HorseClicked -= OnClicked;
         _stables.Remove(stable);
     }
 

@@ -22,7 +22,7 @@ namespace Zenrodor
         public bool _hideOnDoubleClick = true;
 
         /// <summary>
-        /// Choosing the shown item again hides it. With -1, everything is cleared unless
+        /// Choosing the shown item again hides it, and -1 clears everything, unless
         /// _hideOnDoubleClick is off.
         /// </summary>
         public void ShowItem(int item)
@@ -41,9 +41,14 @@ namespace Zenrodor
 
             if (_currentItem != -1)
             {
-                // This toggle ignores _hideOnDoubleClick, unlike the Item overload.
+                // As in the Item overload, the toggle hides only with _hideOnDoubleClick.
                 if (item == _currentItem && !_itemList[_currentItem].IsHidden())
                 {
+                    if (!_hideOnDoubleClick)
+                    {
+                        return;
+                    }
+
                     HideCurrent();
                     return;
                 }

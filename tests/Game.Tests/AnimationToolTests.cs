@@ -61,6 +61,24 @@ public class AnimationToolTests
     }
 
     [Fact]
+    public void AnimationThatUpdatesLessOftenThanEachFrameStillLastsItsTime()
+    {
+        TestGame.Clean();
+        ScaleAnimation scale = Build<ScaleAnimation>("Scale", ("_targetScale", new Vector3(2f, 2f, 2f)));
+        int completions = 0;
+        scale.OnCompleted += () => completions++;
+
+        scale.StartAnimation(1f, 0.1f);
+        Engine.Steps(45, 0.02f);
+        Assert.Equal(0, completions);
+        Engine.Steps(15, 0.02f);
+
+        Assert.Equal(1, completions);
+        Assert.Equal(2f, scale.transform.localScale.x);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void CanvasHandlerDisableFadesTheGroupOutAndStopsInput()
     {
         TestGame.Clean();
@@ -152,8 +170,8 @@ public class AnimationToolTests
             }
         }
 
-        Assert.InRange(changes[0], 3, 4);
-        Assert.Equal(changes[0], changes[1]);
+        // Four steps a run, the last one only if the run's progress ends past 1.
+        Assert.All(changes, c => Assert.InRange(c, 3, 4));
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -169,17 +187,23 @@ public class AnimationToolTests
         ParticleSystem system = new GameObject("Particles").AddComponent<ParticleSystem>();
         ParticleData data = new ParticleData();
         Engine.Set(data, "_particleSystem", system);
-        Build<ParticleCollection>("Collection", ("_overrideDuration", 2f), ("_particles", new[] { data }), ("_randomDuration", new Randomize()), ("_randomStartDelay", new Randomize()));
+        // An entry without a particle system is skipped, and the next still gets the overrides.
+        Build<ParticleCollection>("Collection", ("_overrideDuration", 2f), ("_particles", new[] { new ParticleData(), data }), ("_randomDuration", new Randomize()), ("_randomStartDelay", new Randomize()));
         Engine.Step();
         Assert.Equal(2f, system.main.duration);
         Assert.Equal(0f, system.time);
         Assert.True(system.isPlaying);
 
-        ChangeParticleState state = Build<ChangeParticleState>("State", ("_particles", new[] { system }));
-        state.Hide();
-        Assert.False(system.isPlaying);
+        // Show plays and keeps the particles; only Hide stops them and then destroys them.
+        ChangeParticleState state = Build<ChangeParticleState>("State", ("_particles", new[] { system }), ("_destroyAfterDisabling", true));
         state.Show();
         Assert.True(system.isPlaying);
+        Engine.Step();
+        Assert.False(system == null);
+        state.Hide();
+        Assert.False(system.isPlaying);
+        Engine.Step();
+        Assert.True(system == null);
 
         WobbleAnimation wobble = Build<WobbleAnimation>("Wobble");
         Engine.Steps(100);

@@ -177,6 +177,9 @@ public class BraidingDressupTests
         }
         Assert.Equal(-1, d.catagories[1].CurrentItem);
         d.catagories[1].ShowItem(1);
+        // Without hide-on-double-click, picking the shown item again keeps it.
+        d.catagories[0]._hideOnDoubleClick = false;
+        d.catagories[0].ShowItem(2);
 
         Pointer.Click(d.back.gameObject);
         Host.Run(1);

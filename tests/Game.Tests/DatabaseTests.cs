@@ -94,12 +94,12 @@ public class DatabaseTests
         Assert.Equal(new[] { "Star", "Luna" }, read.HorseNames);
 
         // Each data-type change converts the file named at that time once, and reads it back:
-        // Database.xml for the Write, RoundTrip.xml for the Read.
+        // Database.xml for the Write, RoundTrip.xml for the Read, both on one coroutine host.
         Engine.Steps(10);
         Assert.Empty(Engine.Exceptions);
         Assert.Equal(new[] { "Draft", "Star" }, received.ConvertAll(d => d.HorseNames[0]));
         Assert.Same(received[1], container.GetCachedDatabase());
-        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<EmptyMonoBehaviour>().Length);
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<EmptyMonoBehaviour>());
     }
 
     [Fact]

@@ -208,6 +208,14 @@ public class StableTests
         }
 
         Assert.Equal(new[] { 0, 1 }, scene.Stalls.Select(s => s.Prefab.HorseBase.GetID()));
+
+        // Once the stable control is gone, the signals build no stalls through it.
+        Object.Destroy(scene.Control.gameObject);
+        Host.Run(1);
+        scene.Control._reloadMainMenuSignal.Dispatch();
+        scene.Control._submitResultSignal.Dispatch(new Result("Spa", 1f));
+        Host.Run(1);
+        Assert.Empty(scene.Stalls);
         Assert.Empty(Engine.Exceptions);
     }
 

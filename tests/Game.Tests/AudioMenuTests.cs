@@ -89,6 +89,12 @@ public class AudioMenuTests
         Assert.Null(manager.GetAudioSources(SoundType.FX).outputAudioMixerGroup);
         Assert.Equal(1f, PlayerPrefs.GetFloat("MasterVolumes", 0f));
         Assert.Contains("0.5", PlayerPrefs.GetString("AudioVolumes", ""));
+
+        // Music stopped and asked for again plays again.
+        manager.PlayMusic(click);
+        manager.StopMusic();
+        manager.PlayMusic(click);
+        Assert.True(manager.GetAudioSources(SoundType.Music).isPlaying);
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -109,8 +109,11 @@ public class StoreTests
         GameObject buy = Dialog<BuyItemView>(NotificationType.BuyItem);
         ItemStoreView store = Store();
         // A "yes" with nothing chosen changes nothing.
-        buy.GetComponentInParent<BuyItemMediator>()._reportItemBoughtSignal.Dispatch(true);
+        var reportItemBought = buy.GetComponentInParent<BuyItemMediator>()._reportItemBoughtSignal;
+        reportItemBought.Dispatch(true);
         store._currency.AddAmount(50);
+        var reports = new System.Collections.Generic.List<bool>();
+        reportItemBought.AddListener(reports.Add);
 
         ItemBehaviour row = OpenRow(store, "SpaSoap");
         Pointer.Click(row.GetComponentInChildren<Button>().gameObject);
@@ -120,6 +123,8 @@ public class StoreTests
         Assert.Equal(new[] { "Y", "N" }, new[] { Label(buy, "Yes"), Label(buy, "No") });
         Pointer.Click(buy.transform.GetComponentsInChildren<Button>().First(b => b.name == "Yes").gameObject);
 
+        // Yes reports the purchase once, and no "not bought" with it.
+        Assert.Equal(new[] { true }, reports);
         Assert.False(buy.activeSelf);
         Assert.Equal(30, store._currency.Amount);
         Assert.True(Bought("SpaSoap"));

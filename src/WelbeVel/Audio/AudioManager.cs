@@ -160,9 +160,9 @@ namespace WelbeVel.Audio
         public void PlayMusic(AudioClip clip, float volume = 1)
         {
             var audioSource = GetAudioSources(SoundType.Music);
-            // Asking for the clip already assigned leaves playback and volume untouched, so the
-            // track does not restart.
-            if (audioSource.clip == clip)
+            // Asking for the clip already playing leaves playback and volume untouched, so the
+            // track does not restart; a stopped track plays again.
+            if (audioSource.clip == clip && audioSource.isPlaying)
                 return;
 
 

@@ -40,6 +40,20 @@ namespace WelbeVel.UI
 			}
 		}
 
+		/// <summary>
+		/// Takes off the listeners that Awake added, as the menu manager outlives this effect.
+		/// </summary>
+		protected virtual void OnDestroy()
+		{
+			if (menuInfo == null)
+			{
+				return;
+			}
+			menuInfo.MenuOpen.RemoveListener(MenuOpen);
+			menuInfo.MenuClosed.RemoveListener(MenuClosed);
+			menuInfo.MenuDisable.RemoveListener(MenuDisable);
+		}
+
 		protected virtual void MenuOpen()
 		{
 			// SetUpdate(true) runs the tween on unscaled time, so it still plays while the menu's

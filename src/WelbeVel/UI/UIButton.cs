@@ -117,7 +117,7 @@ namespace WelbeVel.UI
             }
             set
             {
-                if (target != value)
+                if (text != value)
                 {
                     foreach (var bl in buttonBehaviours)
                     {

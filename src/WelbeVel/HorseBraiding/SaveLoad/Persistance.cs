@@ -80,9 +80,12 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(path))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream file = File.Open(path, FileMode.Open);
-                _gameData = (GameData)bf.Deserialize(file);
-                file.Close();
+                // Closed even when the file cannot be read.
+                using (FileStream file = File.Open(path, FileMode.Open))
+                {
+                    _gameData = (GameData)bf.Deserialize(file);
+                    file.Close();
+                }
                 return true;
             }
 
@@ -94,9 +97,12 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(purchasePath))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream file = File.Open(purchasePath, FileMode.Open);
-                _purchaseData = (PurchaseData)bf.Deserialize(file);
-                file.Close();
+                // Closed even when the file cannot be read.
+                using (FileStream file = File.Open(purchasePath, FileMode.Open))
+                {
+                    _purchaseData = (PurchaseData)bf.Deserialize(file);
+                    file.Close();
+                }
                 return true;
             }
 
@@ -108,9 +114,12 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(girlPath))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream file = File.Open(girlPath, FileMode.Open);
-                _girlData = (GirlData)bf.Deserialize(file);
-                file.Close();
+                // Closed even when the file cannot be read.
+                using (FileStream file = File.Open(girlPath, FileMode.Open))
+                {
+                    _girlData = (GirlData)bf.Deserialize(file);
+                    file.Close();
+                }
                 return true;
             }
 

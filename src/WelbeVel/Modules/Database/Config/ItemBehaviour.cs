@@ -193,7 +193,7 @@ namespace WelbeVel.Modules.Database.Config
 			}
 		}
 		/// <summary>
-		/// Unlike SetItemBought, this also records the bought flag that OnEnable checks.
+		/// Like SetItemBought, this also records the bought flag that OnEnable checks.
 		/// </summary>
 		public void SetBoughtState(bool isBought)
 		{
@@ -215,6 +215,7 @@ namespace WelbeVel.Modules.Database.Config
 			SetImageVisablity(_costImage, false);
 			SetTextVisablity(_costText, false);
 			SetInteractiveState(true);
+			_isBought = true;
 		}
 		public void SetItemImage(Sprite sprite)
 		{

@@ -25,6 +25,12 @@ namespace WelbeVel.Modules.MainMenu.Views
             RemoveRootSignal.AddListener(onRemove);
         }
 
+        public override void OnRemove()
+        {
+            // A root destroyed another way lets go of the signal too.
+            RemoveRootSignal.RemoveListener(onRemove);
+        }
+
         private void SetView(RemoveRootView view)
         {
             _view = view;

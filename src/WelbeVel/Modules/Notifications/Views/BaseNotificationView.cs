@@ -54,15 +54,16 @@ namespace WelbeVel.Modules.Notifications.Views {
 				_closeButton.onClick.AddListener (onClose);
 			}
 
-			// The yes and no buttons close the dialog before their own handler runs, so onYes and
-			// onNo run with the dialog already hidden.
+			// The yes and no buttons hide the dialog before their own handler runs, so onYes and
+			// onNo run with the dialog already hidden. They do not go through onClose, which is the
+			// close button's answer.
 			if (_yesButton != null) {
-				_yesButton.onClick.AddListener (onClose);
+				_yesButton.onClick.AddListener (onAnswered);
 				_yesButton.onClick.AddListener (onYes);
 			}
 
 			if (_noButton != null) {
-				_noButton.onClick.AddListener (onClose);
+				_noButton.onClick.AddListener (onAnswered);
 				_noButton.onClick.AddListener (onNo);
 			}
 
@@ -87,13 +88,13 @@ namespace WelbeVel.Modules.Notifications.Views {
 
 
 			if (_yesButton != null) {
-				_yesButton.onClick.RemoveListener (onClose);
+				_yesButton.onClick.RemoveListener (onAnswered);
 				_yesButton.onClick.RemoveListener (onYes);
 			}
 
 
 			if (_noButton != null) {
-				_noButton.onClick.RemoveListener (onClose);
+				_noButton.onClick.RemoveListener (onAnswered);
 				_noButton.onClick.RemoveListener (onNo);
 			}
 
@@ -179,6 +180,10 @@ namespace WelbeVel.Modules.Notifications.Views {
 		protected virtual void onClose () {
 			SetCanvasState (false);
 			SetState (false);
+		}
+
+		private void onAnswered () {
+			Hide (_notificationType);
 		}
 
 		protected virtual void onYes () { }

@@ -7,8 +7,7 @@ namespace WelbeVel.Modules.Notifications.Views {
 		public event Action<bool> OnItemBought;
 
 		/// <summary>
-		/// Yes closes the dialog first and then reports true, and in doing so reports false through
-		/// onClose.
+		/// Yes hides the dialog first and then reports true.
 		/// </summary>
 		protected override void onYes () {
 

@@ -151,18 +151,19 @@ public class AnimationToolTests
     }
 
     [Fact]
-    public void SpriteSheetThatDoesNotLoopStepsAgainWhenStartedAfterARun()
+    public void SpriteSheetThatDoesNotLoopStepsAgainWhenStartedAfterOrDuringARun()
     {
         TestGame.Clean();
         Sprite[] sheet = Enumerable.Range(0, 4).Select(i => new Sprite()).ToArray();
         AnimateSpriteSheet animation = Build<AnimateSpriteSheet>("Sheet", ("_sheet", sheet));
         Image image = animation.GetComponent<Image>();
-        int[] changes = new int[2];
+        int[] changes = new int[4];
 
-        for (int run = 0; run < 2; run++)
+        // The third run starts in the middle of the second.
+        for (int run = 0; run < 4; run++)
         {
             animation.StartAnimation(1f);
-            for (int frame = 0; frame < 80; frame++)
+            for (int frame = 0; frame < (run == 1 ? 40 : 80); frame++)
             {
                 Sprite before = image.sprite;
                 Engine.Step();
@@ -171,7 +172,8 @@ public class AnimationToolTests
         }
 
         // Four steps a run, the last one only if the run's progress ends past 1.
-        Assert.All(changes, c => Assert.InRange(c, 3, 4));
+        foreach (int run in new[] { 0, 2, 3 })
+            Assert.InRange(changes[run], 3, 4);
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -46,6 +46,8 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
 
         public override void StartAnimation(float animationTime, float customUpdateTime = 0)
         {
+            // A run started from outside, even during another, steps from its own start.
+            _counter = 0;
             base.StartAnimation(animationTime, customUpdateTime);
 
             _animationTime = animationTime;

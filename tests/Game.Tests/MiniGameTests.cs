@@ -295,6 +295,33 @@ public class MiniGameTests
     }
 
     [Fact]
+    public void SwipeAnimationCompletesOnceWhenTheClipEndsUnderAHeldFinger()
+    {
+        GameObject root = StartSpa();
+        SpaStateView state = State(root, out GameObject done);
+        GameObject objective = Child(state.gameObject, "Objective");
+        objective.AddComponent<Trigger2DView>().Helper = objective.AddComponent<BaseTriggerHelper>();
+        var action = objective.AddComponent<SwipeAnimationActionView>();
+        action._anim = objective.AddComponent<Animator>();
+        action._speed = 3f;
+        action._maxSpeed = 1f;
+        objective.AddComponent<BaseObjectiveView>();
+        state.gameObject.SetActive(true);
+        int completions = 0;
+        objective.GetComponent<BaseObjectiveView>().OnCompleted += o => completions++;
+
+        Input.SetTouch(new Touch { deltaPosition = new Vector2(20f, 0f) });
+        Contact(objective, true);
+        Engine.Steps(90);
+        Input.ClearTouches();
+
+        Assert.True(done.activeSelf);
+        Assert.Equal(1, completions);
+        Assert.Equal(0f, action._anim.speed);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void SwipeActionCountsTheSwipeLengthAndTimesOut()
     {
         GameObject root = StartSpa();

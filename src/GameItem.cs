@@ -47,8 +47,8 @@ public class GameItem : BuyItemBase
             Hide();
         }
         
-        // Subscribes on every enable but only unsubscribes on destroy, so the handler is taken off
-        // first, and repeated enables keep one.
+        // Only OnDestroy removes the handler, so it is taken off first, and repeated enables keep
+        // one.
         _item.ItemUnlocked -= Hide;
         _item.ItemUnlocked += Hide;
     }

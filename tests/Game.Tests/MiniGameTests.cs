@@ -45,15 +45,22 @@ public class MiniGameTests
         return state;
     }
 
-    // An objective on the state: a 2D trigger driving a timer.
-    static GameObject TimerObjective(SpaStateView state, float seconds)
+    // An objective on the state: a 2D trigger driving the action T.
+    static T Objective<T>(SpaStateView state, string name = "Objective") where T : BaseActionView
     {
-        GameObject go = Child(state.gameObject, "Objective");
+        GameObject go = Child(state.gameObject, name);
         var helper = go.AddComponent<BaseTriggerHelper>();
         go.AddComponent<Trigger2DView>().Helper = helper;
-        go.AddComponent<TimerActionView>().Timer = seconds;
+        T action = go.AddComponent<T>();
         go.AddComponent<BaseObjectiveView>();
-        return go;
+        return action;
+    }
+
+    static GameObject TimerObjective(SpaStateView state, float seconds)
+    {
+        TimerActionView timer = Objective<TimerActionView>(state);
+        timer.Timer = seconds;
+        return timer.gameObject;
     }
 
     static T Button<T>(GameObject root, string name) where T : Component
@@ -208,10 +215,7 @@ public class MiniGameTests
         GameObject root = StartSpa();
         SpaStateView state = State(root, out _);
         GameObject timer = TimerObjective(state, 1f);
-        GameObject swipe = Child(state.gameObject, "Swipe");
-        swipe.AddComponent<Trigger2DView>().Helper = swipe.AddComponent<BaseTriggerHelper>();
-        swipe.AddComponent<SwipeActionView>();
-        swipe.AddComponent<BaseObjectiveView>();
+        GameObject swipe = Objective<SwipeActionView>(state, "Swipe").gameObject;
         state.gameObject.SetActive(true);
         int timed = 0, swiped = 0;
         timer.GetComponent<BaseObjectiveView>().OnCompleted += o => timed++;
@@ -299,13 +303,11 @@ public class MiniGameTests
     {
         GameObject root = StartSpa();
         SpaStateView state = State(root, out GameObject done);
-        GameObject objective = Child(state.gameObject, "Objective");
-        objective.AddComponent<Trigger2DView>().Helper = objective.AddComponent<BaseTriggerHelper>();
-        var action = objective.AddComponent<SwipeAnimationActionView>();
+        var action = Objective<SwipeAnimationActionView>(state);
+        GameObject objective = action.gameObject;
         action._anim = objective.AddComponent<Animator>();
         action._speed = 3f;
         action._maxSpeed = 1f;
-        objective.AddComponent<BaseObjectiveView>();
         state.gameObject.SetActive(true);
         int completions = 0;
         objective.GetComponent<BaseObjectiveView>().OnCompleted += o => completions++;
@@ -326,11 +328,9 @@ public class MiniGameTests
     {
         GameObject root = StartSpa();
         SpaStateView state = State(root, out GameObject done);
-        GameObject objective = Child(state.gameObject, "Objective");
-        var helper = objective.AddComponent<BaseTriggerHelper>();
-        objective.AddComponent<Trigger2DView>().Helper = helper;
-        objective.AddComponent<SwipeActionView>()._desiredSwipe = new Vector2(1f, -1f);
-        objective.AddComponent<BaseObjectiveView>();
+        var action = Objective<SwipeActionView>(state);
+        action._desiredSwipe = new Vector2(1f, -1f);
+        GameObject objective = action.gameObject;
         state.gameObject.SetActive(true);
         var swipe = new Touch { deltaPosition = new Vector2(20f, -20f) };
 

@@ -74,7 +74,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
 
         protected override void UpdateValues()
         {
-            GetFrac();
+            StepSprite();
         }
 
         protected override void onStarted()
@@ -84,7 +84,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
         #endregion
 
         #region Calculations
-        private void GetFrac()
+        private void StepSprite()
         {
             // One step per crossed threshold; with _frac 0.25, steps come at progress 0, 0.25, 0.5
             // and 0.75.
@@ -98,22 +98,22 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common
                 if (_counter > 1 && !(_pingPong && _counter > _sheet.Length))
                 {
                     if (_pingPongState == PingPongState.Ping)
-                        GetNextSprite();
+                        ShowNextSprite();
 
                     if (_pingPongState == PingPongState.Pong)
-                        GetPrevSprite();
+                        ShowPrevSprite();
                 }
             }
         }
         #endregion
 
         #region Executes
-        private void GetNextSprite()
+        private void ShowNextSprite()
         {
             ChangeSprite(_spriteSheet.GetNextSprite());
         }
 
-        private void GetPrevSprite()
+        private void ShowPrevSprite()
         {
             ChangeSprite(_spriteSheet.GetPrevSprite());
         }

@@ -17,8 +17,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
             if(state == TriggerState.Start) {
                 _isCompleted = true;
                 // Reports full progress (value 1 of range 0 to 1) before signalling completion.
-                Progress progress = new Progress(0, 1, 1);
-                onAct(progress);
+                onAct(new Progress(0, 1, 1));
                 onCompleted();
             }
         }

@@ -46,8 +46,7 @@ namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
             }
         }
 
-        /// Coroutines for counting.
-        /// Resets it when _isEnabled is false.
+        /// Coroutine that counts _counter up to Timer, reporting progress each frame.
         IEnumerator Counting() {
             _isEnabled = true;
 

@@ -32,7 +32,7 @@ public class ActionGroup : EventAction
     {
         get
         {
-            // Before any progress was submitted the percentage is 0, so the group is not complete.
+            // Before any progress was submitted the percentage is NaN (0 of 0..0), so the group is not complete.
             return m_progress.Percentage >= 100;
         }
     }

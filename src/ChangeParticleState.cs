@@ -3,7 +3,7 @@ using WelbeVel.Modules.Objectives.Config;
 
 /// <summary>
 /// Changes Particles state to on or off, this should only be used for particle systems that need to be stopped forcibly <br />
-/// This is used because this calls Stop() on the particle with the boolean passed
+/// Show calls Play(true) and Hide calls Stop(true) on every system, children included
 /// </summary>
 public class ChangeParticleState : MonoBehaviour, IEnableState {
 

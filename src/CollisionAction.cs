@@ -35,7 +35,7 @@ public class CollisionAction : EventAction
         {
             Debug.Log("Success");
 
-            // Passes Progress(0, 1, 1), which the listeners shown treat as 100 percent.
+            // Passes Progress(0, 1, 1): a value of 1, that is 100 percent.
             m_progress = new Progress(0, 1, 1);
             if (ActionEvent != null)
             {

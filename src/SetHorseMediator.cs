@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Mediator whose save step has no body yet.
+/// Mediator whose save step is empty.
 /// </summary>
 public class SetHorseMediator : strange.extensions.mediation.impl.Mediator {
 

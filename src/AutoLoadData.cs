@@ -16,10 +16,10 @@ public class AutoLoadData : MonoBehaviour
         {
             Debug.Log("Load failed- creating new game");
 
-            foreach (BaseHorse h in _newGamePreset)
+            foreach (BaseHorse horse in _newGamePreset)
             {
-                Debug.Log("Horse: " + h.GetID());
-                Persistance.AddHorse(h);
+                Debug.Log("Horse: " + horse.GetID());
+                Persistance.AddHorse(horse);
             }
             Persistance.SaveGame();
         }
@@ -27,9 +27,9 @@ public class AutoLoadData : MonoBehaviour
         if(!Persistance.LoadPurchases())
         {
             Debug.Log("Purchase Load failed");
-            foreach(int i in _defaultBackgroundIDs)
+            foreach(int backgroundID in _defaultBackgroundIDs)
             {
-                Persistance.AddBackground(i);
+                Persistance.AddBackground(backgroundID);
             }
             Persistance.SavePurchase();
         }

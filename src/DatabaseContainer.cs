@@ -176,8 +176,7 @@ public class DatabaseContainer : ScriptableObject
 
         for (int i = 0; i < Atlassen.Length; i++)
         {
-            IAtlasInfo info = new SpritePackerAtlasInfo(Atlassen[i]);
-            atlassen[i] = info;
+            atlassen[i] = new SpritePackerAtlasInfo(Atlassen[i]);
         }
 
         return atlassen;
@@ -470,9 +469,7 @@ public class DatabaseContainer : ScriptableObject
 	/// <param name="fileNameWithExtention">File name with extention.</param>
 	bool CheckForFileAtLocation(string location, string fileNameWithExtention)
 	{
-		bool bReturn = false;
-
-		return bReturn;
+		return false;
 	}
 
 	/// <summary>

@@ -61,11 +61,11 @@ public class HorseConfigurationContext : Context {
         HorseConfiguration returnValue = null;
 
         // The name must be an integer string; anything else makes int.Parse throw.
-        int _parsedName = int.Parse(name);
+        int id = int.Parse(name);
         foreach (var config in _configurations)
         {
             // No break, so with duplicate IDs the last match wins.
-            if (config.ID.Equals(_parsedName))
+            if (config.ID.Equals(id))
             {
                 returnValue = config;
             }

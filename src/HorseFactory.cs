@@ -42,9 +42,7 @@ public static class HorseFactory {
         // an int.
         HorseConfiguration config = GetConfig(horse.GetID().ToString());
 
-        IHorse retVal = GetHorse(config, horsePrefab, horse);
-        
-        return retVal;
+        return GetHorse(config, horsePrefab, horse);
     }
 
     private static IHorse GetHorse(HorseConfiguration config, IHorse horsePrefab, BaseHorse horse) {
@@ -97,9 +95,9 @@ public static class HorseFactory {
     /// imageIDs is accepted but not used; only the colour is loaded.
     /// </summary>
     private static IHorseBody GetHorseBody(string[] imageIDs, string colorSceneID) {
-        Color c = HorseColorFactory.LoadColor(colorSceneID);
+        Color bodyColor = HorseColorFactory.LoadColor(colorSceneID);
 
-        return new HorseBody(c);
+        return new HorseBody(bodyColor);
     }
 
     private static IHorseSpots GetHorseSpots(string headSpriteID, string bodySpriteID) {

@@ -39,20 +39,20 @@ public class ImageFadeAction : EventAction
 
     private void OnEnable()
     {
-        _activationAction.ActionEvent += DisplayImage;
+        _activationAction.ActionEvent += StartFade;
         m_startAlpha = _image.color.a;
     }
 
     private void OnDisable()
     {
-        _activationAction.ActionEvent -= DisplayImage;
+        _activationAction.ActionEvent -= StartFade;
     }
 
     
     /// <summary>
     /// Only an exact 100 counts. ActiveState is cleared so the fade can start only once.
     /// </summary>
-    private void DisplayImage(Progress progress)
+    private void StartFade(Progress progress)
     {
         if(!ActiveState)
         {

@@ -18,9 +18,7 @@ public class LoadHorseWithScene : MonoBehaviour
     /// </summary>
     private void InitHorse()
     {
-        m_horse = _horsePrefab;
-
-        m_horse = HorseFactory.LoadHorse(Persistance.GetCurrentHorse(), m_horse);
+        m_horse = HorseFactory.LoadHorse(Persistance.GetCurrentHorse(), _horsePrefab);
         m_horse.HorseBase.SetManeID(0);
         m_horse.HorseBase.SaveHorse();
     }

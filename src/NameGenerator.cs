@@ -14,7 +14,7 @@ public class NameGenerator : INameGenerator
     private readonly string[] _names;
     private readonly int _max;
     private int _maxRetries;
-    private bool _enabled;
+    private bool _searching;
     /// <summary>
     /// Static, so all generators share the history, and it only grows, never trimmed.
     /// </summary>
@@ -38,8 +38,8 @@ public class NameGenerator : INameGenerator
         string returnValue = GetName();
         int retries = 0;
 
-        _enabled = true;
-        while (_enabled)
+        _searching = true;
+        while (_searching)
         {
             returnValue = GetName();
             retries++;
@@ -48,7 +48,7 @@ public class NameGenerator : INameGenerator
             // was used before.
             if (retries > _maxRetries || !ContainsName(returnValue)) 
             {
-                _enabled = false;
+                _searching = false;
             }
         }
 
@@ -59,9 +59,7 @@ public class NameGenerator : INameGenerator
 
     private string GetName()
     {
-        int randomNumber = RandomNumber();
-
-        return _names[randomNumber];
+        return _names[RandomNumber()];
     }
 
     private int RandomNumber()

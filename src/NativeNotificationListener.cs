@@ -38,9 +38,8 @@ public class NativeNotificationListener : MonoBehaviour {
 			// The ID is escaped so it cannot change the market URL's structure.
 			Application.OpenURL("market://details?id=" + Uri.EscapeDataString(actioninfo));
 		} else if(action == "openurl") {
-			string url = actioninfo;
-			if(IsWebLink(url)) {
-				Application.OpenURL(url);
+			if(IsWebLink(actioninfo)) {
+				Application.OpenURL(actioninfo);
 			}
 		}
 	}

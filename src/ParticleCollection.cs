@@ -133,7 +133,6 @@ public class Randomize
         var random = UnityEngine.Random.Range(_randomMin, _randomMax);
         float min = _randomMin;
         float max = _randomMax;
-        float value = 0;
 
         //stick to given factor
         if (_keepInRange)
@@ -151,9 +150,7 @@ public class Randomize
             _lastRandomValue = random;
         }
 
-        value = UnityEngine.Random.Range(min, max);
-
-        return value;
+        return UnityEngine.Random.Range(min, max);
     }
 }
 

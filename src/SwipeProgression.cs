@@ -70,8 +70,8 @@ public class SwipeProgression : EventAction
     {
         if(m_isEnabled && Input.touchCount > 0 )
         {
-            Vector2 d = Input.GetTouch(0).deltaPosition;
-            float touchAngle = Mathf.Atan2(d.x, d.y) * Mathf.Rad2Deg;
+            Vector2 delta = Input.GetTouch(0).deltaPosition;
+            float touchAngle = Mathf.Atan2(delta.x, delta.y) * Mathf.Rad2Deg;
 
             if(touchAngle < m_desiredAngle + _errorBuffer && touchAngle > m_desiredAngle - _errorBuffer)
             {
@@ -84,8 +84,7 @@ public class SwipeProgression : EventAction
 
         _animator.speed *= _friction;
 
-        var state = _animator.GetCurrentAnimatorStateInfo(0);
-        m_progress.Value = state.normalizedTime;
+        m_progress.Value = _animator.GetCurrentAnimatorStateInfo(0).normalizedTime;
 
         if (m_progress.Value == 1)
         {

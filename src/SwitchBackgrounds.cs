@@ -13,12 +13,12 @@ public class SwitchBackgrounds : MonoBehaviour
 
     public BaseBackground[] _backgrounds;
 
-    private int m_currentSprite;
+    private int m_currentIndex;
     private BaseBackground m_currentBackground;
 
     void OnEnable()
     {
-        m_currentBackground = _backgrounds[m_currentSprite];
+        m_currentBackground = _backgrounds[m_currentIndex];
         _image.sprite = m_currentBackground.BackgroundSprite;
         SetActiveState(m_currentBackground.IsOwned);
 
@@ -51,7 +51,7 @@ public class SwitchBackgrounds : MonoBehaviour
     /// whose CanDisplay is false are skipped by stepping again in the same direction. If none can
     /// display, nothing changes.
     /// </summary>
-    private void Step(int i)
+    private void Step(int direction)
     {
         if (!System.Array.Exists(_backgrounds, b => b.CanDisplay()))
         {
@@ -65,29 +65,29 @@ public class SwitchBackgrounds : MonoBehaviour
             m_currentBackground.BackgroundSelected(false);
         }
 
-        // m_currentSprite still indexes the outgoing background here, so this deactivates the old
+        // m_currentIndex still indexes the outgoing background here, so this deactivates the old
         // one's action before the index moves.
-        if (_backgrounds[m_currentSprite].Action != null)
+        if (_backgrounds[m_currentIndex].Action != null)
         {
-            _backgrounds[m_currentSprite].Action.DeActivateFunction();
+            _backgrounds[m_currentIndex].Action.DeActivateFunction();
         }
 
-        m_currentSprite += i;
-        if (m_currentSprite >= _backgrounds.Length)
+        m_currentIndex += direction;
+        if (m_currentIndex >= _backgrounds.Length)
         {
-            m_currentSprite = 0;
+            m_currentIndex = 0;
         }
 
-        if (m_currentSprite < 0)
+        if (m_currentIndex < 0)
         {
-            m_currentSprite = _backgrounds.Length - 1;
+            m_currentIndex = _backgrounds.Length - 1;
         }
 
-        m_currentBackground = _backgrounds[m_currentSprite];
+        m_currentBackground = _backgrounds[m_currentIndex];
 
-        if (!_backgrounds[m_currentSprite].CanDisplay())
+        if (!_backgrounds[m_currentIndex].CanDisplay())
         {
-            Step(i);
+            Step(direction);
             return;
         }
 
@@ -111,7 +111,7 @@ public class SwitchBackgrounds : MonoBehaviour
     {
         if(state)
         {
-            _image.color = new Color(1, 1, 1);
+            _image.color = Color.white;
             _lock.SetActive(false);
 
             if (m_currentBackground.Action != null)

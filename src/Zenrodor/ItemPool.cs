@@ -111,9 +111,9 @@ namespace Zenrodor
 
         public void HideAll()
         {
-            foreach(Item i in _itemList)
+            foreach(Item item in _itemList)
             {
-                i.Hide();
+                item.Hide();
             }
         }
 

@@ -187,8 +187,8 @@ namespace WelbeVel.Modules.Database.Config
 			_horseConfigurationRepository = new HorseConfigurationRepository(_horseConfigurationContext);
 			Debug.Log("Instantiate with: " + _horseConfigurationRepository);
 			Debug.Log("Configurations: " + horseconfigurations.Count);
-			// Throws if no configuration has the ID "0" or the database holds no horse
-			// configurations, so startup needs that entry.
+			// Without a configuration of ID "0" the context returns an empty one, so this logs an
+			// empty colour.
 			Debug.Log("Horse Repository ID 0: " + _horseConfigurationRepository.Get("0").BodyColor);
 
 			HorseFactory.Instantiation(_horseConfigurationRepository);
@@ -197,29 +197,29 @@ namespace WelbeVel.Modules.Database.Config
 			// spots and the stall door, all pointing into the same markings atlas.
 			foreach(HorseConfiguration configuration in horseconfigurations)
 			{
-				SpriteLocation spriteLocation = new SpriteLocation();
-				spriteLocation.SetAtlasName(configuration.MarkingsAtlas);
-				spriteLocation.SetSpriteName(configuration.MarkingsHeadImageID);
+				SpriteLocation markingsHeadLocation = new SpriteLocation();
+				markingsHeadLocation.SetAtlasName(configuration.MarkingsAtlas);
+				markingsHeadLocation.SetSpriteName(configuration.MarkingsHeadImageID);
 				
-				_imageIDContext.Add(configuration.MarkingsHeadImageID, spriteLocation);
+				_imageIDContext.Add(configuration.MarkingsHeadImageID, markingsHeadLocation);
 				
-				SpriteLocation spriteLocation2 = new SpriteLocation();
-				spriteLocation2.SetAtlasName(configuration.MarkingsAtlas);
-				spriteLocation2.SetSpriteName(configuration.MarkingsBodyImageID);
+				SpriteLocation markingsBodyLocation = new SpriteLocation();
+				markingsBodyLocation.SetAtlasName(configuration.MarkingsAtlas);
+				markingsBodyLocation.SetSpriteName(configuration.MarkingsBodyImageID);
 				
-				_imageIDContext.Add(configuration.MarkingsBodyImageID, spriteLocation2);
+				_imageIDContext.Add(configuration.MarkingsBodyImageID, markingsBodyLocation);
 				
-				SpriteLocation spriteLocation3 = new SpriteLocation();
-				spriteLocation3.SetAtlasName(configuration.MarkingsAtlas);
-				spriteLocation3.SetSpriteName(configuration.SpotsHeadImageID);
+				SpriteLocation spotsHeadLocation = new SpriteLocation();
+				spotsHeadLocation.SetAtlasName(configuration.MarkingsAtlas);
+				spotsHeadLocation.SetSpriteName(configuration.SpotsHeadImageID);
 				
-				_imageIDContext.Add(configuration.SpotsHeadImageID, spriteLocation3);
+				_imageIDContext.Add(configuration.SpotsHeadImageID, spotsHeadLocation);
 				
-				SpriteLocation spriteLocation4 = new SpriteLocation();
-				spriteLocation4.SetAtlasName(configuration.MarkingsAtlas);
-				spriteLocation4.SetSpriteName(configuration.SpotsBodyImageID);
+				SpriteLocation spotsBodyLocation = new SpriteLocation();
+				spotsBodyLocation.SetAtlasName(configuration.MarkingsAtlas);
+				spotsBodyLocation.SetSpriteName(configuration.SpotsBodyImageID);
 				
-				_imageIDContext.Add(configuration.SpotsBodyImageID, spriteLocation4);
+				_imageIDContext.Add(configuration.SpotsBodyImageID, spotsBodyLocation);
 				
 				SpriteLocation doorLocation = new SpriteLocation();
 				doorLocation.SetAtlasName(configuration.MarkingsAtlas);
@@ -330,9 +330,9 @@ namespace WelbeVel.Modules.Database.Config
 			{
 				throw new ArgumentNullException("array");
 			}
-			foreach(TEntity type in array)
+			foreach(TEntity entity in array)
 			{
-				list.Add(type);
+				list.Add(entity);
 			}
 			return list;
 		}

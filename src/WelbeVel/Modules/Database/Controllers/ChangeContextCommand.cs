@@ -92,12 +92,11 @@ namespace WelbeVel.Modules.Database.Controllers
 			_itemRepository.SetContext(_itemsContext);
 		}
 		/// <summary>
-		/// Adds the item image IDs to the shared image ID context, beside the horse-marking IDs.
+		/// Adds the item image IDs to the shared image ID context, beside the horses' image IDs.
 		/// </summary>
 		private void SetUpImages()
 		{
 			Item[] allItems = _itemRepository.GetAll();
-			List<ISpriteLocation> spritelocations = new List<ISpriteLocation>();
 
 			foreach (Item item in allItems)
 			{
@@ -116,9 +115,9 @@ namespace WelbeVel.Modules.Database.Controllers
 			{
 				throw new ArgumentNullException("array");
 			}
-			foreach(TEntity type in array)
+			foreach(TEntity entity in array)
 			{
-				list.Add(type);
+				list.Add(entity);
 			}
 			return list;
 		}

@@ -209,8 +209,7 @@ namespace WelbeVel.Modules.Database.Views
 		{
 			string atlasName = item.AtlasName;
 			string spriteName = item.SpriteName;
-			var targetSprite = LoadImage(atlasName, spriteName);
-			return targetSprite;
+			return LoadImage(atlasName, spriteName);
 		}
 
 		/// <summary>
@@ -229,8 +228,7 @@ namespace WelbeVel.Modules.Database.Views
 			{
 				throw new NullReferenceException("spriteinfo");
 			}
-			var targetSprite = spriteinfo.TargetSprite;
-			return targetSprite;
+			return spriteinfo.TargetSprite;
 
 		}
 
@@ -293,17 +291,17 @@ namespace WelbeVel.Modules.Database.Views
 		/// Handles a buy request: an already bought item is ignored, a locked level shows the level
 		/// notice, otherwise coins decide between the confirm and no money notices.
 		/// </summary>
-		private void OnBuy(string itemName)
+		private void OnBuy(string itemID)
 		{
 			
-		  	Item item = _itemRepository.Get(itemName);   
+		  	Item item = _itemRepository.Get(itemID);   
 
 		  	bool isBought = false;
 			// The last behaviour whose ID matches becomes the selected one; if an ID repeats, any
 			// bought match stops the purchase.
 			foreach(var itemBehaviour in _itemBehaviours)
 			{
-				if(itemBehaviour.GetItemID().Equals(itemName))
+				if(itemBehaviour.GetItemID().Equals(itemID))
 				{
 					if(itemBehaviour.IsBought)
 					{

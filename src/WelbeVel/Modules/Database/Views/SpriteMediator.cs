@@ -80,8 +80,7 @@ namespace WelbeVel.Modules.Database.Views
 			{
 				throw new NullReferenceException("spriteinfo");
 			}
-			var targetSprite = spriteinfo.TargetSprite;
-			SetSprite(targetSprite);
+			SetSprite(spriteinfo.TargetSprite);
 
 		}
 

@@ -1,8 +1,8 @@
 namespace WelbeVel.Modules.Database.Views.Backup
 {
 	/// <summary>
-	/// The older name of the store view, kept for ItemMediator: the same store, where the buy
-	/// dialog's answer arrives through SetItemBought.
+	/// The store view that ItemMediator drives; the buy dialog's answer arrives through
+	/// SetItemBought.
 	/// </summary>
 	public class ItemView : ItemStoreView
 	{

@@ -45,8 +45,8 @@ namespace WelbeVel.Modules.MainMenu.Config
             injectionBinder.Bind<RemoveRootSignal>().ToSingleton().CrossContext();
             injectionBinder.Bind<EndMiniGameSignal>().ToSingleton().CrossContext();
 
-            // Once() unbinds the start command after its first run, so StartSignal builds the menu
-            // a single time.
+            // Once() unbinds the start command after its first run, so StartMainMenuCommand runs a
+            // single time.
             commandBinder.Bind<StartSignal>().To<StartMainMenuCommand>().Once();
             // Each mini-game start signal maps to a command that loads that mini-game's scene
             // additively.
@@ -60,8 +60,8 @@ namespace WelbeVel.Modules.MainMenu.Config
             // Results from a mini-game arrive here through the shared ReceivedResultSignal.
             commandBinder.Bind<ReceivedResultSignal>().To<ReceiveResultCommand>();
 
-            // Each mini-game button view gets its own mediator, which dispatches the matching
-            // start signal.
+            // Each mini-game button view gets its own mediator; all but the braiding one dispatch
+            // the matching start signal.
             mediationBinder.Bind<SpaMiniGameButtonView>().To<SpaMiniGameButtonMediator>();
             mediationBinder.Bind<ManicureMiniGameButtonView>().To<ManicureMiniGameButtonMediator>();
             mediationBinder.Bind<PedicureMiniGameButtonView>().To<PedicureMiniGameButtonMediator>();

@@ -131,8 +131,7 @@ namespace WelbeVel.Modules.MainMenu.Views
 
         private void SwitchImage(int index)
         {
-            Image image = _optionButtons[index].image;
-            image.sprite = _images[index];
+            _optionButtons[index].image.sprite = _images[index];
         }
 
         private void MiniGameChanged(MiniGameType miniGameType)

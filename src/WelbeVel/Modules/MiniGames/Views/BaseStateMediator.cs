@@ -25,7 +25,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
 		/// </summary>
 		public override void PreRegister () {
 			SetView(GetComponent<BaseStateView>());
-			SetCompletable (GetComponent<IState>());
+			SetState (GetComponent<IState>());
 			_objectives = new List<IObjective> ();
 		}
 
@@ -59,9 +59,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
 		}
 
 		private void onSubscribeObjective (IObjective objective, int objectiveId) {
-			ObjectiveData data = new ObjectiveData (objective, objectiveId, false);
-
-			_view.AddObjective (data);
+			_view.AddObjective (new ObjectiveData (objective, objectiveId, false));
 			_objectives.Add (objective);
 			// The objective just added is last, so Count - 1 is its index.
 			AddListener (_objectives.Count - 1);
@@ -82,7 +80,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
 			}
 		}
 
-		private void SetCompletable (IState state) {
+		private void SetState (IState state) {
 			_state = state;
 		}
 

@@ -44,8 +44,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
 		/// into the list.
 		/// </summary>
 		internal ObjectiveData SetObjectiveState(ObjectiveData objective, bool isCompleted) {
-			ObjectiveData data = new ObjectiveData (objective.Objective, objective.ID, isCompleted);
-			return data;
+			return new ObjectiveData (objective.Objective, objective.ID, isCompleted);
 		}
 
 		internal void onCompleted (IObjective objective) {

@@ -64,7 +64,7 @@ public class AudioMenuTests
         manager.SetVolume(SoundType.FX, 0.5f);
         manager.PlayOneShot("click", SoundType.FX);
 
-        AudioSource fx = manager.GetAudioSources(SoundType.FX);
+        AudioSource fx = manager.GetAudioSource(SoundType.FX);
         Assert.Same(click, fx.lastOneShot);
         Assert.Equal("FX", fx.outputAudioMixerGroup.name);
         Assert.True(mixer.GetFloat("FX", out float db));
@@ -85,8 +85,8 @@ public class AudioMenuTests
         manager = NewAudioManager(null);
         manager.SetVolume(SoundType.FX, 0.1f);
         manager.PlayOneShot("click", SoundType.FX);
-        Assert.Same(click, manager.GetAudioSources(SoundType.FX).lastOneShot);
-        Assert.Null(manager.GetAudioSources(SoundType.FX).outputAudioMixerGroup);
+        Assert.Same(click, manager.GetAudioSource(SoundType.FX).lastOneShot);
+        Assert.Null(manager.GetAudioSource(SoundType.FX).outputAudioMixerGroup);
         Assert.Equal(1f, PlayerPrefs.GetFloat("MasterVolumes", 0f));
         Assert.Contains("0.5", PlayerPrefs.GetString("AudioVolumes", ""));
 
@@ -94,7 +94,7 @@ public class AudioMenuTests
         manager.PlayMusic(click);
         manager.StopMusic();
         manager.PlayMusic(click);
-        Assert.True(manager.GetAudioSources(SoundType.Music).isPlaying);
+        Assert.True(manager.GetAudioSource(SoundType.Music).isPlaying);
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -33,22 +33,22 @@ namespace WelbeVel.Audio
         /// </summary>
         public List<SoundIdSettings> GetAudioSettings(string id, SoundType soundType)
         {
-            var audio = new List<SoundIdSettings>();
+            var matches = new List<SoundIdSettings>();
             // Only the first list for a type is searched; later duplicates are ignored.
             var audioTypeList = System.Array.Find(soundTypeList, s => s.SoundType == soundType);
             if (audioTypeList == null)
-                return audio;
+                return matches;
 
             if (audioTypeList.AudioSettings == null)
-                return audio;
+                return matches;
 
             foreach (var setting in audioTypeList.AudioSettings)
             {
                 if (setting.id == id)
-                    audio.Add(setting);
+                    matches.Add(setting);
             }
 
-            return audio;
+            return matches;
         }
     }
 }

@@ -60,13 +60,13 @@ namespace WelbeVel.Audio
             return (AudioInfo) Resources.Load("WelbeVel/" + FileName) ?? ScriptableObject.CreateInstance<AudioInfo>();
         }
 
-        protected virtual AudioSource CreateAudioAudioSource(string name)
+        protected virtual AudioSource CreateAudioSource(string name)
         {
             // Created at the scene root, not under this object, which is why OnDestroy destroys
             // these objects explicitly.
-            GameObject SfxAudioGameObject = new GameObject(name + "_Audio");
-            SfxAudioGameObject.transform.localPosition = Vector3.zero;
-            AudioSource audioSource = SfxAudioGameObject.AddComponent<AudioSource>();
+            GameObject sourceObject = new GameObject(name + "_Audio");
+            sourceObject.transform.localPosition = Vector3.zero;
+            AudioSource audioSource = sourceObject.AddComponent<AudioSource>();
             audioSource.playOnAwake = false;
             audioSource.bypassEffects = true;
             audioSource.bypassReverbZones = true;
@@ -95,12 +95,12 @@ namespace WelbeVel.Audio
             // Clamped so a stored volume is always within 0..1. Names with no entry are ignored.
             volume = Mathf.Clamp01(volume);
             
-           var v = AudioVolumes.Find(a => a.Name == name);
-            if (v == null)
+           var audioVolume = AudioVolumes.Find(a => a.Name == name);
+            if (audioVolume == null)
                 return;
             
-            v.Volume = volume;
-            SetVolumeInMixer(v.Name, v.Volume);
+            audioVolume.Volume = volume;
+            SetVolumeInMixer(audioVolume.Name, audioVolume.Volume);
             Save();
         }
 
@@ -117,11 +117,11 @@ namespace WelbeVel.Audio
 
         public float GetVolume(SoundType soundType)
         {
-            var v = AudioVolumes.Find(a => a.Name == soundType.ToString());
-            if (v == null)
+            var audioVolume = AudioVolumes.Find(a => a.Name == soundType.ToString());
+            if (audioVolume == null)
                 return 1f;
             
-            return v.Volume;
+            return audioVolume.Volume;
         }
 
         public void SetVolume(SoundType soundType, float volume)
@@ -138,7 +138,7 @@ namespace WelbeVel.Audio
 
             // The int overload of Random.Range excludes the max, so the index is always within
             // 0..Count-1.
-            var audioClipIndex = Mathf.RoundToInt(Random.Range(0, audioSettings.Count));
+            var audioClipIndex = Random.Range(0, audioSettings.Count);
             PlayMusic(audioSettings[audioClipIndex].AudioClip, volume);
         }
 
@@ -148,7 +148,7 @@ namespace WelbeVel.Audio
             if (audioSettings.Count == 0)
                 return;
 
-            var audioClipIndex = Mathf.RoundToInt(Random.Range(0, audioSettings.Count));
+            var audioClipIndex = Random.Range(0, audioSettings.Count);
             PlayMusic(audioSettings[audioClipIndex]);
         }
 
@@ -159,7 +159,7 @@ namespace WelbeVel.Audio
 
         public void PlayMusic(AudioClip clip, float volume = 1)
         {
-            var audioSource = GetAudioSources(SoundType.Music);
+            var audioSource = GetAudioSource(SoundType.Music);
             // Asking for the clip already playing leaves playback and volume untouched, so the
             // track does not restart; a stopped track plays again.
             if (audioSource.clip == clip && audioSource.isPlaying)
@@ -174,7 +174,7 @@ namespace WelbeVel.Audio
 
         public void StopMusic()
         {
-            var audioSource = GetAudioSources(SoundType.Music);
+            var audioSource = GetAudioSource(SoundType.Music);
             audioSource.Stop();
         }
 
@@ -182,9 +182,9 @@ namespace WelbeVel.Audio
         {
             // Stops every AudioSource in the scene, not just this manager's. ignoreMusic spares
             // only the music source.
-            var allAudiotSource = FindObjectsOfType<AudioSource>();
-            var music = GetAudioSources(SoundType.Music);
-            foreach (var audioSource in allAudiotSource)
+            var allAudioSources = FindObjectsOfType<AudioSource>();
+            var music = GetAudioSource(SoundType.Music);
+            foreach (var audioSource in allAudioSources)
             {
                 if (audioSource == music && ignoreMusic)
                     continue;
@@ -193,10 +193,10 @@ namespace WelbeVel.Audio
             }
         }
 
-        public void PlayRandomOneShot(AudioClip[] audioClip, float volume = 1, SoundType soundType = SoundType.FX)
+        public void PlayRandomOneShot(AudioClip[] audioClips, float volume = 1, SoundType soundType = SoundType.FX)
         {
-            var audioIndex = Mathf.RoundToInt(Random.Range(0, audioClip.Length));
-            PlayOneShot(audioClip[audioIndex], volume, soundType);
+            var audioIndex = Random.Range(0, audioClips.Length);
+            PlayOneShot(audioClips[audioIndex], volume, soundType);
         }
 
         public void PlayOneShot(string id, SoundType soundType = SoundType.FX)
@@ -205,7 +205,7 @@ namespace WelbeVel.Audio
             if (audioSettings.Count == 0)
                 return;
 
-            var audioClipIndex = Mathf.RoundToInt(Random.Range(0, audioSettings.Count));
+            var audioClipIndex = Random.Range(0, audioSettings.Count);
             PlayOneShot(audioSettings[audioClipIndex], soundType);
         }
 
@@ -214,7 +214,7 @@ namespace WelbeVel.Audio
             if (audioSettings == null || AudioSources == null)
                 return;
             
-            var audioSource = GetAudioSources(soundType);
+            var audioSource = GetAudioSource(soundType);
             audioSource.PlayOneShot(audioSettings.AudioClip, audioSettings.volume);
         }
 
@@ -223,7 +223,7 @@ namespace WelbeVel.Audio
             if (soundClipSettings == null || AudioSources == null)
                 return;
 
-            var audioSource = GetAudioSources(soundType);
+            var audioSource = GetAudioSource(soundType);
             audioSource.PlayOneShot(soundClipSettings.AudioClip, soundClipSettings.volume);
         }
 
@@ -232,7 +232,7 @@ namespace WelbeVel.Audio
             if (audioClip == null || AudioSources == null)
                 return;
 
-            var audioSource = GetAudioSources(soundType);
+            var audioSource = GetAudioSource(soundType);
             audioSource.PlayOneShot(audioClip, volume);
         }
 
@@ -241,7 +241,7 @@ namespace WelbeVel.Audio
             return AudioInfo.GetAudioSettings(id, soundType);
         }
 
-        public AudioSource GetAudioSources(SoundType soundType)
+        public AudioSource GetAudioSource(SoundType soundType)
         {
             AudioSource audioSource = null;
 
@@ -252,7 +252,7 @@ namespace WelbeVel.Audio
                 // recreated and replaced.
                 if (audioSource == null)
                 {
-                    audioSource = CreateAudioAudioSource(soundType.ToString());
+                    audioSource = CreateAudioSource(soundType.ToString());
                     AudioSources[soundType] = audioSource;
                     return audioSource;
                 }
@@ -260,7 +260,7 @@ namespace WelbeVel.Audio
                 return audioSource;
             }
 
-            audioSource = CreateAudioAudioSource(soundType.ToString());
+            audioSource = CreateAudioSource(soundType.ToString());
 
             AudioSources.Add(soundType, audioSource);
 
@@ -306,16 +306,16 @@ namespace WelbeVel.Audio
 
         protected virtual List<AudioVolume> CreateDefaultAudioVolumes()
         {
-            var audioVolume = new List<AudioVolume>();
+            var audioVolumes = new List<AudioVolume>();
             var names = System.Enum.GetNames(typeof(SoundType));
             for (int i = 0; i < names.Length; i++)
             {
-                var audio = new AudioVolume();
-                audio.Name = names[i];
-                audioVolume.Add(audio);
+                var audioVolume = new AudioVolume();
+                audioVolume.Name = names[i];
+                audioVolumes.Add(audioVolume);
             }
 
-            return audioVolume;
+            return audioVolumes;
         }
 
         public class AudioVolume

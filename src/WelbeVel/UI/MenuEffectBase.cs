@@ -58,12 +58,12 @@ namespace WelbeVel.UI
 		{
 			// SetUpdate(true) runs the tween on unscaled time, so it still plays while the menu's
 			// TimeScale is zero.
-			myTransform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetUpdate(true);
+			myTransform.DOScale(Vector3.one, 1f).SetUpdate(true);
 		}
 
 		protected virtual void MenuClosed()
 		{
-			myTransform.DOScale(new Vector3(0f, 0f, 0f), 1f).SetUpdate(true);
+			myTransform.DOScale(Vector3.zero, 1f).SetUpdate(true);
 		}
 
 		protected virtual void MenuDisable()

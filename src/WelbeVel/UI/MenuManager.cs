@@ -125,13 +125,13 @@ namespace WelbeVel.UI
                     }
                 }
             }
-            int ifg = Array.FindIndex(Menus, m => m.Id == OutOfFocusMenu);
-            if (ifg < 0)
+            int outOfFocusIndex = Array.FindIndex(Menus, m => m.Id == OutOfFocusMenu);
+            if (outOfFocusIndex < 0)
             {
                 return;
             }
-            OpenMenu(ifg,false, true);
-            Time.timeScale = Menus[ifg].TimeScale;
+            OpenMenu(outOfFocusIndex,false, true);
+            Time.timeScale = Menus[outOfFocusIndex].TimeScale;
         }
 
 		public virtual MenuInfo GetMenuInfo(string id)
@@ -201,9 +201,9 @@ namespace WelbeVel.UI
 			{
                 if (menusHistory.Count != 0)
                 {
-				    MenuInfo menu1 = menusHistory[0];
+				    MenuInfo parentMenu = menusHistory[0];
 				
-					SetMenuState(menu1, MenuState.Disable);
+					SetMenuState(parentMenu, MenuState.Disable);
 				}
 			}
 
@@ -215,7 +215,7 @@ namespace WelbeVel.UI
             // CloseCurrentMenu then closes the previous top instead.
             if (saveInHistory)
             {
-                AddMenusToHistory(menu);
+                AddMenuToHistory(menu);
             }
 			return menu;
 		}
@@ -320,7 +320,7 @@ namespace WelbeVel.UI
 		/// Moves the menu to the front, so a menu appears in history at most once. If it is already
 		/// at the front, nothing changes.
 		/// </summary>
-		private void AddMenusToHistory(MenuInfo menu)
+		private void AddMenuToHistory(MenuInfo menu)
 		{
 			int index = menusHistory.IndexOf(menu);
 
@@ -402,17 +402,17 @@ namespace WelbeVel.UI
 		/// </summary>
 		protected void FunctionCall<T>(RectTransform menu, string methodName, object[] paratmeters = null) where T : class
 		{
-			T[] t = menu.GetComponents<T>();
-			if (t == null)
+			T[] components = menu.GetComponents<T>();
+			if (components == null)
 			{
 				return;
 			}
 			MethodInfo method = typeof(T).GetMethod(methodName);
-			foreach (T tt in t)
+			foreach (T component in components)
 			{
-				if (t != null)
+				if (components != null)
 				{
-					method.Invoke(tt, paratmeters);
+					method.Invoke(component, paratmeters);
 				}
 			}
 		}

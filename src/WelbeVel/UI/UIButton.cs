@@ -68,14 +68,14 @@ namespace WelbeVel.UI
                 // stored either way.
                 if (graphic != value)
                 {
-                    foreach (var bl in buttonBehaviours)
+                    foreach (var behaviour in buttonBehaviours)
                     {
-                        if (bl == null)
+                        if (behaviour == null)
                         {
                             continue;
                         }
 
-                        bl.Graphic = value;
+                        behaviour.Graphic = value;
                     }
                 }
 
@@ -94,14 +94,14 @@ namespace WelbeVel.UI
             {
                 if (target != value)
                 {
-                    foreach (var bl in buttonBehaviours)
+                    foreach (var behaviour in buttonBehaviours)
                     {
-                        if (bl == null)
+                        if (behaviour == null)
                         {
                             continue;
                         }
 
-                        bl.Target = value;
+                        behaviour.Target = value;
                     }
                 }
 
@@ -119,13 +119,13 @@ namespace WelbeVel.UI
             {
                 if (text != value)
                 {
-                    foreach (var bl in buttonBehaviours)
+                    foreach (var behaviour in buttonBehaviours)
                     {
-                        if (bl == null)
+                        if (behaviour == null)
                         {
                             continue;
                         }
-                        bl.Text = value;
+                        behaviour.Text = value;
                     }
                 }
                 text = value;
@@ -173,20 +173,20 @@ namespace WelbeVel.UI
             // Behaviours that already have a UIButton keep it. Graphic, Target and Text are set
             // before Ini, so Ini sees them; YoyoScale, for example, captures defaultScale from
             // Target there.
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
-                if (bl.UIButton == null)
+                if (behaviour.UIButton == null)
                 {
-                    bl.UIButton = this;
+                    behaviour.UIButton = this;
                 }
-                bl.Graphic = graphic;
-                bl.Target = target;
-                bl.Text = text;
-                bl.Ini();
+                behaviour.Graphic = graphic;
+                behaviour.Target = target;
+                behaviour.Text = text;
+                behaviour.Ini();
             }
 
             // Called unconditionally because the setter only notifies on change. This brings
@@ -200,43 +200,43 @@ namespace WelbeVel.UI
             {
                 return;
             }
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl != null)
+                if (behaviour != null)
                 {
                     // Behaviours are destroyed together with the button, even when they sit on
                     // other objects.
-                    Destroy(bl);
+                    Destroy(behaviour);
                 }
             }
         }
 
         protected virtual void OnSelected()
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
-                bl.OnSelected();
+                behaviour.OnSelected();
             }
         }
 
         protected virtual void OnInteractable(bool value)
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
                 // Each behaviour opts into each event through its advancedSettings flags.
-                if (bl.advancedSettings.UseInteractable)
+                if (behaviour.advancedSettings.UseInteractable)
                 {
-                    bl.OnInteractable(value);
+                    behaviour.OnInteractable(value);
                 }
             }
         }
@@ -245,18 +245,18 @@ namespace WelbeVel.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
                 // Behaviours receive pointer events even while the button is not interactable;
                 // interactable gates only the UnityEvents.
-                if (bl.advancedSettings.UsePointerClick)
+                if (behaviour.advancedSettings.UsePointerClick)
                 {
-                    bl.OnPointerClick(eventData);
+                    behaviour.OnPointerClick(eventData);
                 }
             }
 
@@ -272,16 +272,16 @@ namespace WelbeVel.UI
 
         public virtual void OnPointerDown(PointerEventData eventData)
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
-                if (bl.advancedSettings.UsePointerDown)
+                if (behaviour.advancedSettings.UsePointerDown)
                 {
-                    bl.OnPointerDown(eventData);
+                    behaviour.OnPointerDown(eventData);
                 }
             }
 
@@ -297,16 +297,16 @@ namespace WelbeVel.UI
 
         public virtual void OnPointerEnter(PointerEventData eventData)
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
-                if (bl.advancedSettings.UsePointerEnter)
+                if (behaviour.advancedSettings.UsePointerEnter)
                 {
-                    bl.OnPointerEnter(eventData);
+                    behaviour.OnPointerEnter(eventData);
                 }
             }
 
@@ -322,16 +322,16 @@ namespace WelbeVel.UI
 
         public virtual void OnPointerExit(PointerEventData eventData)
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
-                if (bl.advancedSettings.UsePointerExit)
+                if (behaviour.advancedSettings.UsePointerExit)
                 {
-                    bl.OnPointerExit(eventData);
+                    behaviour.OnPointerExit(eventData);
                 }
             }
 
@@ -347,16 +347,16 @@ namespace WelbeVel.UI
 
         public virtual void OnPointerUp(PointerEventData eventData)
         {
-            foreach (var bl in buttonBehaviours)
+            foreach (var behaviour in buttonBehaviours)
             {
-                if (bl == null)
+                if (behaviour == null)
                 {
                     continue;
                 }
 
-                if (bl.advancedSettings.UsePointerUp)
+                if (behaviour.advancedSettings.UsePointerUp)
                 {
-                    bl.OnPointerUp(eventData);
+                    behaviour.OnPointerUp(eventData);
                 }
             }
 

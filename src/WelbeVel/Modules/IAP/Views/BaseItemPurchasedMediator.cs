@@ -46,7 +46,7 @@ namespace WelbeVel.Modules.IAP.Views
 				throw new NullReferenceException("iapItem");
 			}
 
-			// Falls back to GetComponent when PreRegister has not set the view.
+			// PreRegister hands the view to BaseMediator only, so this one is fetched on the first purchase.
 			if(_view == null)
 			{
 				_view = GetComponent<BaseItemPurchasedView>();

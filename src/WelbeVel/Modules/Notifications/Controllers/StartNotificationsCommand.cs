@@ -3,7 +3,7 @@ using strange.extensions.command.impl;
 
 namespace WelbeVel.Modules.Notifications.Controllers {
 	/// <summary>
-	/// Start command with no work yet.
+	/// Runs on every StartSignal and does nothing.
 	/// </summary>
 	public class StartNotificationsCommand : Command {
 

@@ -48,7 +48,7 @@ namespace WelbeVel.Modules.PersistantData.Config
 
 		public void Add(int amount)
 		{
-			int level = Level;
+			int previousLevel = Level;
 
 			_exp = Math.Max(0, _exp + amount);
 			PlayerPrefs.SetInt(KeyPrefix + _name, _exp);
@@ -59,7 +59,7 @@ namespace WelbeVel.Modules.PersistantData.Config
 				OnXpChanged(_exp);
 			}
 
-			if (Level > level && OnLevelUp != null)
+			if (Level > previousLevel && OnLevelUp != null)
 			{
 				OnLevelUp();
 			}

@@ -232,8 +232,7 @@ namespace WelbeVel.Data.Entities
                 throw new NullReferenceException("context");
             }
 
-            // The context returns object[], so this cast yields null rather than a ColorCode
-            // array.
+            // The context's array is really a ColorCode array, so this cast succeeds.
             return _context.GetAll() as ColorCode[];
 
         }

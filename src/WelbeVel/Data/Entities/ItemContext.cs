@@ -50,16 +50,15 @@ namespace WelbeVel.Data.Entities
 				throw new NullReferenceException("items");
 			}
 
-			// Despite its name this variable is the item being added; objects of other types
-			// throw.
-			var generationLimitOptions = objectToAdd as Item;
+			// Objects of other types throw.
+			var item = objectToAdd as Item;
 
-			if (generationLimitOptions == null)
+			if (item == null)
 			{
 				throw new NullReferenceException("Item");
 			}
 
-			_items.Add(generationLimitOptions);
+			_items.Add(item);
 		}
 
 		/// <summary>

@@ -114,7 +114,7 @@ namespace WelbeVel.Data.Entities
 				throw new NullReferenceException("context");
 			}
 
-			// The context hands back object[], so this cast gives null instead of an Item array.
+			// The context's array is really an Item array, so this cast succeeds.
 			return _context.GetAll() as Item[];
 		}
 	}

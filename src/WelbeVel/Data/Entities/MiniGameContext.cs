@@ -110,11 +110,11 @@ namespace WelbeVel.Data.Entities
 
 			// The scan does not stop early, so with duplicate ids the last one is returned; a null
 			// ID throws.
-			foreach ( var cc in _miniGames )
+			foreach ( var game in _miniGames )
 			{
-				if (cc.ID.Equals(name))
+				if (game.ID.Equals(name))
 				{
-					miniGame = cc;
+					miniGame = game;
 				}
 			}
 

@@ -79,8 +79,7 @@ namespace WelbeVel.Data.Entities
 				throw new NullReferenceException("context");
 			}
 
-			// The cast of the object[] returned by the context yields null rather than a
-			// MiniGameOption array.
+			// The context's array is really a MiniGameOption array, so this cast succeeds.
 			return _context.GetAll() as MiniGameOption[];
 		}
 	}

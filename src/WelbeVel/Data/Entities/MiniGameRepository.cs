@@ -79,7 +79,7 @@ namespace WelbeVel.Data.Entities
 				throw new NullReferenceException("context");
 			}
 
-			// GetAll on the context returns object[], so this cast yields null.
+			// The context's array is really a MiniGame array, so this cast succeeds.
 			return _context.GetAll() as MiniGame[];
 		}
 	}

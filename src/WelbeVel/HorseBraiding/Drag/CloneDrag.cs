@@ -28,7 +28,7 @@ namespace WelbeVel.HorseBraiding.Drag
         public override void DragReaction () {
             // The clone takes the target's old parent and place, so the template stays where it
             // was.
-            GameObject clone = Instantiate(Target) as GameObject;
+            GameObject clone = Instantiate(Target);
             clone.transform.SetParent(Target.transform.parent);
             Target.transform.SetParent(_container.transform);
 
